@@ -1557,9 +1557,10 @@ namespace Pdfium.Net.Wrapper
                 ClearBookMark(_bookmarks);
                 _bookmarks?.Clear();
                 _bookmarks = null;
-                NativeMethods.FPDFCloseDocument(Handle);
+                // The form environment refers to the document, so it is exited first.
                 _form?.Close();
                 _form = null;
+                NativeMethods.FPDFCloseDocument(Handle);
                 // The pinned callbacks are freed only after the form has been closed, so the form
                 // environment is gone before the object can move.
                 if (_formCallbacksHandle.IsAllocated)

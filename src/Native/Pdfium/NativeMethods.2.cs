@@ -270,13 +270,13 @@ namespace Pdfium.Net.Native.Pdfium
           // The native call is wrapped in a handler so that the shared helper can run its
           // buffer-sizing calls while this lock is held.
           lock (NativeMethods.LockString)
-            return NativeMethods.GetHandlerByte((NativeMethods.GetStringHandler) ((out_buffer, out_buflen, out actual_buflen) => NativeMethods.Internal.FPDFImageObjGetImageDataDecoded(image_object, out_buffer, out_buflen, out actual_buflen)), 1, false);
+            return NativeMethods.GetHandlerByte((ref byte buffer, int length) => (int)NativeMethods.Internal.FPDFImageObjGetImageDataDecoded(image_object, out buffer, (uint)length));
         }
 
         internal static byte[] FPDFImageObjGetImageDataRaw(FpdfPageobjectT image_object)
         {
           lock (NativeMethods.LockString)
-            return NativeMethods.GetHandlerByte((NativeMethods.GetStringHandler) ((out_buffer, out_buflen, out actual_buflen) => NativeMethods.Internal.FPDFImageObjGetImageDataRaw(image_object, out_buffer, out_buflen, out actual_buflen)), 1, false);
+            return NativeMethods.GetHandlerByte((ref byte buffer, int length) => (int)NativeMethods.Internal.FPDFImageObjGetImageDataRaw(image_object, out buffer, (uint)length));
         }
 
         internal static int FPDFImageObjGetImageFilterCount(FpdfPageobjectT image_object)
@@ -287,10 +287,10 @@ namespace Pdfium.Net.Native.Pdfium
 
         internal static string FPDFImageObjGetImageFilter(FpdfPageobjectT image_object, int index)
         {
-          // The filter name comes back as UTF-16 through the shared string helper. index should
+          // The filter name comes back as UTF-8 through the shared string helper. index should
           // fall within the count from FPDFImageObjGetImageFilterCount.
           lock (NativeMethods.LockString)
-            return NativeMethods.GetUtf16String((NativeMethods.GetStringHandler) ((out_buffer, out_buflen, out actual_buflen) => NativeMethods.Internal.FPDFImageObjGetImageFilter(image_object, index, out_buffer, out_buflen, out actual_buflen)), 1, true);
+            return NativeMethods.GetUtf8String((ref byte buffer, int length) => (int)NativeMethods.Internal.FPDFImageObjGetImageFilter(image_object, index, out buffer, (uint)length));
         }
 
 		internal static bool FPDFImageObjGetImageMetadata(FpdfPageobjectT image_object, FpdfPageT page, FpdfImageObjMetaData metadata)
@@ -579,7 +579,7 @@ namespace Pdfium.Net.Native.Pdfium
           // The text is read as UTF-16 through the shared helper. Both the text object and its
           // text page must still be open.
           lock (NativeMethods.LockString)
-            return NativeMethods.GetUtf16String((NativeMethods.GetStringHandler) ((out_buffer, out_buflen, out actual_buflen) => NativeMethods.Internal.FPDFTextObjGetText(text_object, text_page, out_buffer, out_buflen, out actual_buflen)), 1, true);
+            return NativeMethods.GetUtf16String((ref byte buffer, int length) => (int)NativeMethods.Internal.FPDFTextObjGetText(text_object, text_page, out buffer, (uint)length), 1, true);
         }
 
         internal static FpdfBitmapT FPDFTextObjGetRenderedBitmap(FpdfDocumentT document, FpdfPageT page, FpdfPageobjectT text_object, float scale)
@@ -597,7 +597,7 @@ namespace Pdfium.Net.Native.Pdfium
         internal static string FPDFFontGetFontName(FpdfFontT font)
         {
           lock (NativeMethods.LockString)
-            return NativeMethods.GetUtf8String((NativeMethods.GetStringHandler) ((out_buffer, out_buflen, out actual_buflen) => NativeMethods.Internal.FPDFFontGetFontName(font, out_buffer, out_buflen, out actual_buflen)));
+            return NativeMethods.GetUtf8String((ref byte buffer, int length) => (int)NativeMethods.Internal.FPDFFontGetFontName(font, out buffer, (uint)length));
         }
 
         internal static byte[] FPDFFontGetFontData(FpdfFontT font)

@@ -169,31 +169,13 @@ namespace Pdfium.Net.Native.Pdfium
         internal static string FORMGetFocusedText(FpdfFormHandleT hHandle, FpdfPageT page)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    //2 Get char buff
-                    var charBuffIntPtr = Internal.FORM_GetFocusedText(hHandle, page, IntPtr.Zero, 0);
-
-                    return charBuffIntPtr;
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FORM_GetFocusedText(hHandle, page, out buffer, (uint)length), 1, true);
         }
 
         internal static string FORMGetSelectedText(FpdfFormHandleT hHandle, FpdfPageT page)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    //1 Get length
-                    var length = 0;
-                    // The first call sends a null buffer so the engine can report the selection
-                    // size through length. The second call uses that length.
-                    Internal.FORM_GetSelectedText(hHandle, page, IntPtr.Zero, ref length);
-
-                    //2 Get char buff
-                    var charBuffIntPtr = Internal.FORM_GetSelectedText(hHandle, page, IntPtr.Zero, ref length);
-
-                    return charBuffIntPtr;
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FORM_GetSelectedText(hHandle, page, out buffer, (uint)length), 1, true);
         }
 
         /// <summary>
@@ -369,35 +351,13 @@ namespace Pdfium.Net.Native.Pdfium
         internal static string FPDFJavaScriptActionGetName(FpdfJavascriptActionT javascript)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    //1 Get length
-                    var length = Internal.FPDFJavaScriptAction_GetName(javascript, IntPtr.Zero, 0);
-
-                    //2 Get char buff
-                    var charBuffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                    // The allocated length is passed as the capacity so the engine writes no more
-                    // than was reserved.
-                    Internal.FPDFJavaScriptAction_GetName(javascript, charBuffIntPtr, (uint)length);
-                    return charBuffIntPtr;
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDFJavaScriptActionGetName(javascript, ref buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFJavaScriptActionGetScript(FpdfJavascriptActionT javascript)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    //1 Get length
-                    var length = Internal.FPDFJavaScriptAction_GetScript(javascript, IntPtr.Zero, 0);
-
-                    //2 Get char buff
-                    var charBuffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                    Internal.FPDFJavaScriptAction_GetScript(javascript, charBuffIntPtr, (uint)length);
-                    return charBuffIntPtr;
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDFJavaScriptActionGetScript(javascript, ref buffer, (uint)length), 1, true);
         }
 
         // PAGE MANIPULATION
@@ -559,112 +519,28 @@ namespace Pdfium.Net.Native.Pdfium
         internal static byte[] FPDFSignatureObjGetContents(FpdfSignatureT signature)
         {
             lock (LockString)
-                return GetHandlerByte(() =>
-                {
-                    // Monitor locks are re-entrant for the same thread. If the helper runs this
-                    // delegate on the thread that already holds the outer lock, taking it again
-                    // here does not block.
-                    lock (LockString)
-                    {
-                        // The first call passes a null buffer and zero size, so the engine only
-                        // reports the number of bytes it needs. The second call fills a buffer of
-                        // exactly that size.
-                        int length = (int)Internal.FPDFSignatureObjGetContents(signature, IntPtr.Zero, 0);
-
-                        //2 Get char buff
-                        var buffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                        // The buffer comes from AllocHGlobal and is handed to the helper. The
-                        // false argument differs from the string getters, which pass dispose:
-                        // true.
-                        Internal.FPDFSignatureObjGetContents(signature, buffIntPtr, (uint)length);
-
-                        return buffIntPtr;
-                    }
-                }, 1, false);
+                return GetHandlerByte((ref byte buffer, int length) => (int)Internal.FPDFSignatureObjGetContents(signature, out buffer, (uint)length));
         }
 
         internal static byte[] FPDFSignatureObjGetByteRange(FpdfSignatureT signature)
         {
             lock (LockString)
-                return GetHandlerByte(() =>
-                {
-                    lock (LockString)
-                    {
-                        // This uses the same two-call pattern as the signature contents: a size
-                        // query with a null buffer, then a fill. The length here is in bytes.
-                        int length = (int)Internal.FPDFSignatureObjGetByteRange(signature, IntPtr.Zero, 0);
-
-                        //2 Get char buff
-                        var buffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                        Internal.FPDFSignatureObjGetByteRange(signature, buffIntPtr, (uint)length);
-
-                        return buffIntPtr;
-                    }
-                }, 1, false);
+                return GetHandlerByte((ref byte buffer, int length) => (int)Internal.FPDFSignatureObjGetByteRange(signature, out buffer, (uint)length), 4);
         }
         internal static string FPDFSignatureObjGetSubFilter(FpdfSignatureT signature)
         {
             lock (LockString)
-                return GetAsciiString(() =>
-                {
-                    // This getter returns ASCII, so it goes through GetAsciiString and passes none
-                    // of the extra arguments used by the UTF-16 getters.
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        int length = (int)Internal.FPDFSignatureObjGetSubFilter(signature, IntPtr.Zero, 0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                        Internal.FPDFSignatureObjGetSubFilter(signature, charBuffIntPtr, (uint)length);
-                        return charBuffIntPtr;
-                    }
-                });
+                return GetAsciiString((ref byte buffer, int length) => (int)Internal.FPDFSignatureObjGetSubFilter(signature, out buffer, (uint)length));
         }
         internal static string FPDFSignatureObjGetReason(FpdfSignatureT signature)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    // The reason text is UTF-16, so the byte length reported by the engine
-                    // includes the terminator.
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        int length = (int)Internal.FPDFSignatureObjGetReason(signature, IntPtr.Zero, 0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                        Internal.FPDFSignatureObjGetReason(signature, charBuffIntPtr, (uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDFSignatureObjGetReason(signature, out buffer, (uint)length), 1, true);
         }
         internal static string FPDFSignatureObjGetTime(FpdfSignatureT signature)
         {
             lock (LockString)
-                return GetAsciiString(() =>
-                {
-                    // The signing time comes back as ASCII bytes, so it is decoded with the ASCII
-                    // helper rather than the UTF-16 one.
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        int length = (int)Internal.FPDFSignatureObjGetTime(signature, IntPtr.Zero, 0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(new IntPtr(length));
-
-                        Internal.FPDFSignatureObjGetTime(signature, charBuffIntPtr, (uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                });
+                return GetAsciiString((ref byte buffer, int length) => (int)Internal.FPDFSignatureObjGetTime(signature, out buffer, (uint)length));
         }
         internal static int FPDFSignatureObjGetDocMDPPermission(FpdfSignatureT signature)
         {
@@ -709,105 +585,30 @@ namespace Pdfium.Net.Native.Pdfium
         internal static string FPDFStructElementGetAltText(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    // Structure-element getters take their buffer size as a UIntPtr. The length is
-                    // therefore cast through uint when it is passed back in.
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetAltText(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetAltText(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetAltText(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFStructElementGetActualText(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetActualText(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetActualText(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetActualText(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFStructElementGetID(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetID(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetID(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetID(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFStructElementGetLang(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetLang(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetLang(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetLang(struct_element, out buffer, (uint)length), 1, true);
         }
         internal static string FPDFStructElementGetStringAttribute(FpdfStructelementT struct_element, string attr_name)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    // The attribute name is passed unchanged on both calls, so the size query and
-                    // the fill read the same attribute.
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetStringAttribute(struct_element, attr_name, IntPtr.Zero,
-                            (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetStringAttribute(struct_element, attr_name, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetStringAttribute(struct_element, attr_name, out buffer, (uint)length), 1, true);
         }
 
         /// <summary>
@@ -821,61 +622,19 @@ namespace Pdfium.Net.Native.Pdfium
         internal static string FPDFStructElementGetType(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetType(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetType(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetType(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFStructElementGetObjType(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetObjType(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetObjType(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetObjType(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static string FPDFStructElementGetTitle(FpdfStructelementT struct_element)
         {
             lock (LockString)
-                return GetUtf16String(() =>
-                {
-                    lock (LockString)
-                    {
-                        //1 Get length
-                        var length = (int)Internal.FPDF_StructElementGetTitle(struct_element, IntPtr.Zero, (UIntPtr)0);
-
-                        //2 Get char buff
-                        var charBuffIntPtr = Marshal.AllocHGlobal(length);
-
-                        Internal.FPDF_StructElementGetTitle(struct_element, charBuffIntPtr, (UIntPtr)(uint)length);
-
-                        return charBuffIntPtr;
-                    }
-                }, 1, dispose: true);
+                return GetUtf16String((ref byte buffer, int length) => (int)Internal.FPDF_StructElementGetTitle(struct_element, out buffer, (uint)length), 1, true);
         }
 
         internal static int FPDFStructElementCountChildren(FpdfStructelementT struct_element)

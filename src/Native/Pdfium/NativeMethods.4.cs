@@ -431,9 +431,9 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return GetUtf16String(
-                    len =>
-                        Internal.FPDFTextGetBoundedText(text_page, left, top, right, bottom,
-                            new short[len]), 2, false);
+                    (ref byte buffer, int len) =>
+                        (int)Internal.FPDFTextGetBoundedText(text_page, left, top, right, bottom,
+                            out buffer, (uint)len), 2, false);
             }
         }
 
@@ -519,7 +519,7 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                return GetUtf16String(len => Internal.FPDFLinkGetURL(link_page, link_index, new short[len], len), 2, true);
+                return GetUtf16String((ref byte buffer, int len) => (int)Internal.FPDFLinkGetURL(link_page, link_index, out buffer, (uint)len), 2, true);
             }
         }
 
@@ -569,7 +569,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return GetHandlerByte(
-                    len => Internal.FPDFPageGetDecodedThumbnailData(page, new byte[len], len), 1, true);
+                    (ref byte buffer, int len) => (int)Internal.FPDFPageGetDecodedThumbnailData(page, out buffer, (uint)len));
             }
         }
 
@@ -581,7 +581,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return GetHandlerByte(
-                    len => Internal.FPDFPageGetRawThumbnailData(page, new byte[len], len), 1, true);
+                    (ref byte buffer, int len) => (int)Internal.FPDFPageGetRawThumbnailData(page, out buffer, (uint)len));
             }
         }
 

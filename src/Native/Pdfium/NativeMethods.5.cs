@@ -950,7 +950,7 @@ namespace Pdfium.Net.Native.Pdfium
             [DllImport("pdfium", EntryPoint = "FPDFTextObj_GetFont", CallingConvention = CallingConvention.Cdecl)]
             internal static extern FpdfFontT FPDFTextObjGetFont(FpdfPageobjectT text);
 
-            [DllImport("pdfium", EntryPoint = "FPDFFont_GetFontName", CallingConvention = CallingConvention.Cdecl)]
+            [DllImport("pdfium", EntryPoint = "FPDFFont_GetBaseFontName", CallingConvention = CallingConvention.Cdecl)]
             internal static extern uint FPDFFontGetFontName(FpdfFontT font, out byte buffer, uint length);
 
             /// <summary>
@@ -1294,7 +1294,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// number of integers.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFSignatureObj_GetByteRange", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFSignatureObjGetByteRange(FpdfSignatureT signature, out int buffer, uint length);
+            internal static extern uint FPDFSignatureObjGetByteRange(FpdfSignatureT signature, out byte buffer, uint length);
 
             [DllImport("pdfium", EntryPoint = "FPDFSignatureObj_GetSubFilter", CallingConvention = CallingConvention.Cdecl)]
             internal static extern uint FPDFSignatureObjGetSubFilter(FpdfSignatureT signature, out byte buffer, uint length);

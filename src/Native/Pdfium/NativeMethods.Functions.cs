@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 using System.IO;
+using System.Text;
 using Pdfium.Net.Native.Pdfium.Structs;
 using Pdfium.Net.Native.Pdfium.Enums;
 
@@ -468,6 +469,12 @@ namespace Pdfium.Net.Native.Pdfium
             }
         }
 
+        [DllImport("kernel32", EntryPoint = "CloseHandle", SetLastError = true)]
+        private static extern bool CloseHandleWin(IntPtr handle);
+
+        [DllImport("kernel32", EntryPoint = "UnmapViewOfFile", SetLastError = true)]
+        private static extern bool UnmapViewOfFileWin(IntPtr baseAddress);
+
         #endregion
 
         #region CallbackMethods
@@ -497,6 +504,11 @@ namespace Pdfium.Net.Native.Pdfium
             IntPtr data,
             uint size);
 
+        // The callbacks handed to PDFium are kept in static fields, so that they live as long as
+        // any document that reads or writes through them.
+        private static readonly FPDF_GetBlockDelegate _getBlockDelegate = FPDF_GetBlock;
+        private static readonly FPDF_SaveBlockDelegate _saveBlockDelegate = FPDF_SaveBlock;
+
         #endregion
 
         #region Acquire String
@@ -506,6 +518,74 @@ namespace Pdfium.Net.Native.Pdfium
         /// position for up to length bytes.
         /// </summary>
         public delegate int GetStringHandler(ref byte buffer, int length); 
+
+        /// <summary>
+        /// The one lock that every wrapper takes, so that PDFium is entered by one thread at a
+        /// time.
+        /// </summary>
+        internal static readonly object LockString = new object();
+
+        /// <summary>
+        /// Runs handler first with a length of 0 to learn the size, then with a buffer of that
+        /// size, and returns the bytes written. unit is the size in bytes of one element of the
+        /// native length (1 for a length in bytes, 2 for one in UTF-16 code units).
+        /// </summary>
+        internal static byte[] GetHandlerByte(GetStringHandler handler, int unit = 1)
+        {
+            byte empty = 0;
+            var length = handler(ref empty, 0);
+            if (length <= 0)
+            {
+                return new byte[0];
+            }
+            var buffer = new byte[length * unit];
+            var written = handler(ref buffer[0], length);
+            if (written > 0 && written < length)
+            {
+                Array.Resize(ref buffer, written * unit);
+            }
+            return buffer;
+        }
+
+        /// <summary>
+        /// Reads UTF-16LE text through handler, as GetHandlerByte reads bytes. With
+        /// trimTerminator the terminating zero that PDFium writes is dropped.
+        /// </summary>
+        internal static string GetUtf16String(GetStringHandler handler, int unit, bool trimTerminator)
+        {
+            return GetUnicode(GetHandlerByte(handler, unit), trimTerminator);
+        }
+
+        /// <summary> Reads UTF-8 text whose length is in bytes, terminator dropped. </summary>
+        internal static string GetUtf8String(GetStringHandler handler)
+        {
+            return AnsiToString(GetHandlerByte(handler), Encoding.UTF8);
+        }
+
+        /// <summary> Reads 7-bit ASCII text whose length is in bytes, terminator dropped. </summary>
+        internal static string GetAsciiString(GetStringHandler handler)
+        {
+            return AnsiToString(GetHandlerByte(handler), Encoding.ASCII);
+        }
+
+        /// <summary> Decodes UTF-16LE bytes. </summary>
+        internal static string UnicodeToString(byte[] buffer)
+        {
+            return Encoding.Unicode.GetString(buffer);
+        }
+
+        /// <summary> Decodes UTF-16LE bytes, without the terminating zeros when trim is set. </summary>
+        internal static string GetUnicode(byte[] buffer, bool trim)
+        {
+            var text = UnicodeToString(buffer);
+            return trim ? text.TrimEnd('\0') : text;
+        }
+
+        /// <summary> Decodes bytes in encoding, terminating zeros dropped. </summary>
+        internal static string AnsiToString(byte[] buffer, Encoding encoding)
+        {
+            return encoding.GetString(buffer).TrimEnd('\0');
+        }
 
         #endregion
     }

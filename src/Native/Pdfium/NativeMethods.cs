@@ -38,7 +38,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 // The delegate passed to GetUtf16String runs while this lock is held, so every
                 // native call it makes stays serialized with the rest of this class.
-                return GetUtf16String(size => Internal.FPDFAnnotGetStringValue(annot, key, size), 1, true);
+                return GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAnnotGetStringValue(annot, key, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Pdfium.Net.Native.Pdfium
                 // concurrent FPDFAnnotSetAP cannot interleave with a read.
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAnnotGetAP(annot, appearanceMode, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAnnotGetAP(annot, appearanceMode, ref buffer, (uint)size), 1, true);
             }
         }
         #endregion
@@ -187,7 +187,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAnnotGetFormFieldName(hHandle, annot, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAnnotGetFormFieldName(hHandle, annot, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -204,7 +204,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAnnotGetFormFieldAlternateName(hHandle, annot, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAnnotGetFormFieldAlternateName(hHandle, annot, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -238,7 +238,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAnnotGetFormFieldValue(hHandle, annot, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAnnotGetFormFieldValue(hHandle, annot, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -270,7 +270,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return
-                    GetUtf16String(size => Internal.FPDFAnnotGetOptionLabel(hHandle, annot, index, size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAnnotGetOptionLabel(hHandle, annot, index, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -443,7 +443,18 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAnnotGetFormFieldExportValue(hHandle, annot, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAnnotGetFormFieldExportValue(hHandle, annot, ref buffer, (uint)size), 1, true);
+            }
+        }
+
+        /// <summary>
+        /// Gets the JavaScript of an additional-action event of a form field annotation.
+        /// </summary>
+        internal static string FPDFAnnotGetFormAdditionalActionJavaScript(FpdfFormHandleT hHandle, FpdfAnnotationT annot, int @event)
+        {
+            lock (LockString)
+            {
+                return GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAnnotGetFormAdditionalActionJavaScript(hHandle, annot, @event, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -536,7 +547,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return
-                    GetUtf16String(size => Internal.FPDFAttachmentGetName(attachment, size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAttachmentGetName(attachment, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -596,7 +607,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 return
                     GetUtf16String(
-                        size => Internal.FPDFAttachmentGetStringValue(attachment, key, size), 1, true);
+                        (ref byte buffer, int size) => (int)Internal.FPDFAttachmentGetStringValue(attachment, key, ref buffer, (uint)size), 1, true);
             }
         }
 
@@ -869,7 +880,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return
-                    GetUtf16String(size => Internal.FPDFBookmarkGetTitle(bookmark, size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFBookmarkGetTitle(bookmark, out buffer, (uint)size), 1, true);
             }
         }
 
@@ -998,7 +1009,7 @@ namespace Pdfium.Net.Native.Pdfium
                 // The launch path is read as UTF-8, while most strings in this class are read as
                 // UTF-16.
                 return
-                    GetUtf8String(size => Internal.FPDFActionGetFilePath(action, size));
+                    GetUtf8String((ref byte buffer, int size) => (int)Internal.FPDFActionGetFilePath(action, out buffer, (uint)size));
             }
         }
 
@@ -1015,7 +1026,7 @@ namespace Pdfium.Net.Native.Pdfium
                 // here.
                 return
                     GetAsciiString(
-                        size => Internal.FPDFActionGetURIPath(document, action, size));
+                        (ref byte buffer, int size) => (int)Internal.FPDFActionGetURIPath(document, action, out buffer, (uint)size));
             }
         }
 
@@ -1231,7 +1242,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 // id_type chooses which trailer identifier is returned and is not validated here.
                 return
-                    GetUtf16String(size => Internal.FPDFGetFileIdentifier(document, id_type, size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDF_GetFileIdentifier(document, id_type, out buffer, (uint)size), 1, true);
             }
         }
 
@@ -1245,7 +1256,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 // The tag name is passed unchanged, and an empty or invalid tag yields an empty
                 // string.
-                return GetUtf16String(size => Internal.FPDFGetMetaText(document, tag, size), 1, true);
+                return GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDF_GetMetaText(document, tag, out buffer, (uint)size), 1, true);
             }
         }
 
@@ -1259,7 +1270,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 // page_index is zero-based and is not range-checked here.
                 return
-                    GetUtf16String(size => Internal.FPDFGetPageLabel(document, page_index, size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDF_GetPageLabel(document, page_index, out buffer, (uint)size), 1, true);
             }
         }
         #endregion
