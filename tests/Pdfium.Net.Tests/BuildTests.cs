@@ -32,7 +32,7 @@ namespace Pdfium.Net.Tests
                 using (var again = PdfDocument.Load(saved.ToArray()))
                 {
                     Assert.Equal(1, again.PageCount);
-                    Assert.Equal(1, again.Search("Hello", true, true).Items.Count);
+                    Assert.Single(again.Search("Hello", true, true).Items);
                 }
             }
         }
