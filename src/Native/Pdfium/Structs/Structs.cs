@@ -124,7 +124,7 @@ namespace Pdfium.Net.Native.Pdfium.Structs
         public IntPtr FFI_DoURIActionWithKeyboardModifier;
     }
 
-    /// <summary> FPDF_LIBRARY_CONFIG, version 2 and later. </summary>
+    /// <summary> FPDF_LIBRARY_CONFIG. </summary>
     [StructLayout(LayoutKind.Sequential)]
     public class FpdfLibraryConfig
     {
@@ -134,6 +134,9 @@ namespace Pdfium.Net.Native.Pdfium.Structs
         public uint m_v8EmbedderSlot;
         public IntPtr m_pPlatform;
         public int m_RendererType;
+        public int m_FontLibraryType;
+        public int m_BrotliEnabled;
+        public int m_IsolatePerDocument;
     }
 
     /// <summary> FPDF_COLORSCHEME. FPDF_DWORD is a C unsigned long, 64 bits on 64-bit Linux. </summary>
