@@ -481,10 +481,10 @@ namespace Pdfium.Net.Wrapper
                 {
                     flags |= PdfSearchFlags.MatchWholeWord;
                 }
-                // The search starts at character index 0, and isNext chooses forward or backward
-                // stepping. The text of each match is read back from the page using its index and
+                // A forward search starts at character index 0, a backward one at -1 (the end of
+                // the page). The text of each match is read back from the page using its index and
                 // count.
-                var searchHandle = page.PageText.FindStart(text, (PdfSearchFlags) flags, 0);
+                var searchHandle = page.PageText.FindStart(text, (PdfSearchFlags) flags, isNext ? 0 : -1);
                 try
                 {
                     // get our search results

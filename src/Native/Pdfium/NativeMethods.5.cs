@@ -938,7 +938,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// the page that holds the object.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFTextObj_GetText", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFTextObjGetText(FpdfPageobjectT text_object, FpdfTextpageT text_page, out byte buffer, uint length);
+            internal static extern ulong FPDFTextObjGetText(FpdfPageobjectT text_object, FpdfTextpageT text_page, out byte buffer, ulong length);
 
             /// <summary>
             /// The scale multiplies the rendered size. For example, a scale of 2 turns 10-point
@@ -1539,7 +1539,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// closed with FPDFTextFindClose.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFText_FindStart", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfSchhandleT FPDFTextFindStart(FpdfTextpageT text_page, [MarshalAs(UnmanagedType.LPWStr)] string findwhat, uint flags, int start_index);
+            internal static extern FpdfSchhandleT FPDFTextFindStart(FpdfTextpageT text_page, [MarshalAs(UnmanagedType.LPWStr)] string findwhat, ulong flags, int start_index);
 
             [DllImport("pdfium", EntryPoint = "FPDFText_FindNext", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFTextFindNext(FpdfSchhandleT handle);
