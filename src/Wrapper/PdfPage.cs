@@ -227,6 +227,31 @@ namespace Pdfium.Net.Wrapper
 
         #endregion
 
+        #region links
+
+        /// <summary> The page's link annotations, in page order. The page owns them. </summary>
+        public List<PdfLink> GetLinks()
+        {
+            var links = new List<PdfLink>();
+            var position = 0;
+            while (NativeMethods.FPDFLinkEnumerate(Handle, ref position, out var link))
+            {
+                links.Add(PdfLink.Load(link));
+            }
+            return links;
+        }
+
+        /// <summary>
+        /// The URLs written as plain text on the page. The caller disposes the result before the
+        /// page.
+        /// </summary>
+        public PdfPagelink LoadWebLinks()
+        {
+            return PdfPagelink.Load(NativeMethods.FPDFLinkLoadWebLinks(PageText.Handle));
+        }
+
+        #endregion
+
         #region objects
 
         /// <summary>

@@ -522,7 +522,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// on each successful call. Enumeration ends when the call returns false.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFLink_Enumerate", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFLinkEnumerate(FpdfPageT page, out int start_pos, out FpdfLinkT link_annot);
+            internal static extern bool FPDFLinkEnumerate(FpdfPageT page, ref int start_pos, out FpdfLinkT link_annot);
 
             [DllImport("pdfium", EntryPoint = "FPDFLink_GetAnnot", CallingConvention = CallingConvention.Cdecl)]
             internal static extern FpdfAnnotationT FPDFLinkGetAnnot(FpdfPageT page, FpdfLinkT link_annot);
@@ -1896,7 +1896,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// again with a buffer of that size.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_GetNamedDest", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfDestT FPDF_GetNamedDest(FpdfDocumentT document, int index, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, [MarshalAs(UnmanagedType.I4)] ref int buflen);
+            internal static extern FpdfDestT FPDF_GetNamedDest(FpdfDocumentT document, int index, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ref long buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDF_GetXFAPacketCount", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDF_GetXFAPacketCount(FpdfDocumentT document);

@@ -292,7 +292,7 @@ namespace Pdfium.Net.Native.Pdfium
                 // Named destinations are read in two passes: the first call has a null buffer and
                 // only fills in the byte length needed, and the second call fills a buffer of
                 // exactly that size.
-                var length = 0;
+                long length = 0;
                 name = "";
 
                 Internal.FPDF_GetNamedDest(document, index, null, ref length);

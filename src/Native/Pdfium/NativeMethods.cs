@@ -1040,16 +1040,7 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                // This whole fallback runs inside the lock, so both attempts are serialized with
-                // other calls.
-                try
-                {
-                    return Internal.FPDFDestGetDestPageIndex(document, dest);
-                }
-                catch // If pdfium.dll is outdated, this function may not exist; use the deprecated one.
-                {
-                    return Internal.FPDFDest_GetPageIndex(document, dest);
-                }
+                return Internal.FPDFDestGetDestPageIndex(document, dest);
             }
         }
 
@@ -1158,14 +1149,14 @@ namespace Pdfium.Net.Native.Pdfium
         }
 
         /// <summary>
-        /// This enumerates the links on a page. start_pos and link_annot are filled by the native
-        /// call and returned while the result is true.
+        /// This enumerates the links on a page. start_pos is read and advanced by the native call,
+        /// and link_annot is filled while the result is true.
         /// </summary>
-        internal static bool FPDFLinkEnumerate(FpdfPageT page, out int start_pos, out FpdfLinkT link_annot)
+        internal static bool FPDFLinkEnumerate(FpdfPageT page, ref int start_pos, out FpdfLinkT link_annot)
         {
             lock (LockString)
             {
-                return Internal.FPDFLinkEnumerate(page, out start_pos, out link_annot);
+                return Internal.FPDFLinkEnumerate(page, ref start_pos, out link_annot);
             }
         }
 
