@@ -848,10 +848,9 @@ namespace Pdfium.Net.Wrapper
 
         private string GetGetFileVersion()
         {
-            // A version of 14 becomes "V1.4". The division happens in double, and the text uses
-            // the current culture's decimal separator. A failing GetFileVersion throws
-            // PdfException, and that exception passes out of GetInformation.
-            return "V" + (GetFileVersion()/10.0).ToString();
+            // A version of 14 becomes "V1.4" and 20 "V2.0", in any culture. A failing
+            // GetFileVersion throws PdfException, and that exception passes out of GetInformation.
+            return "V" + (GetFileVersion()/10.0).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
         }
         #region pdfium native method
 

@@ -265,12 +265,38 @@ namespace Pdfium.Net.Wrapper
 
         #endregion
 
+        #region structure
+
+        private FpdfStructtreeT _structTree;
+
+        /// <summary>
+        /// The page's top structure elements. They belong to the page's struct tree, which is
+        /// loaded on first use and closed with the page.
+        /// </summary>
+        public List<PdfStructelement> GetStructElements()
+        {
+            if (_structTree.IsNull)
+            {
+                _structTree = NativeMethods.FPDFStructTreeGetForPage(Handle);
+            }
+            var elements = new List<PdfStructelement>();
+            var count = NativeMethods.FPDFStructTreeCountChildren(_structTree);
+            for (var i = 0; i < count; i++)
+            {
+                elements.Add(PdfStructelement.Load(NativeMethods.FPDFStructTreeGetChildAtIndex(_structTree, i)));
+            }
+            return elements;
+        }
+
+        #endregion
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
                 _pageText?.Dispose();
                 _pageText = null;
+                NativeMethods.FPDFStructTreeClose(_structTree);
                 if (HasForm)
                 {
                     NativeMethods.FORMOnBeforeClosePage(Handle, _form.Handle);

@@ -83,11 +83,9 @@ namespace Pdfium.Net.Wrapper
             return NativeMethods.FPDFStructElementCountChildren(Handle);
         }
 
-        public FpdfStructelementT GetChildAtIndex(int index)
+        public PdfStructelement GetChildAtIndex(int index)
         {
-            // This returns the raw native handle rather than a wrapper, unlike GetParent. Callers
-            // must wrap it to use the instance methods.
-            return NativeMethods.FPDFStructElementGetChildAtIndex(Handle, index);
+            return Load(NativeMethods.FPDFStructElementGetChildAtIndex(Handle, index));
         }
         public int GetChildMarkedContentID(int index)
         {
@@ -107,10 +105,9 @@ namespace Pdfium.Net.Wrapper
             return NativeMethods.FPDFStructElementGetAttributeCount(Handle);
         }
 
-        public FpdfStructelementAttrT GetAttributeAtIndex(int index)
+        public PdfStructelementAttr GetAttributeAtIndex(int index)
         {
-            // This returns the raw attribute handle, not a PdfStructelementAttr.
-            return NativeMethods.FPDFStructElementGetAttributeAtIndex(Handle, index);
+            return PdfStructelementAttr.Load(NativeMethods.FPDFStructElementGetAttributeAtIndex(Handle, index));
         }
 
         public int GetMarkedContentIdCount()

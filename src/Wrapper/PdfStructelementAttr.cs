@@ -10,6 +10,13 @@ namespace Pdfium.Net.Wrapper
         #region " Construction "
 
         /// <summary>
+        /// Internal constructor
+        /// </summary>
+        /// <param name="handle"></param>
+        internal static PdfStructelementAttr Load(FpdfStructelementAttrT handle)
+        { return new PdfStructelementAttr(handle); }
+
+        /// <summary>
         /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
         ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
         /// </summary>

@@ -40,15 +40,14 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                uint len;
+                ulong len;
                 if (Internal.FPDF_StructElementAttrGetName(struct_attribute, index, null, 0, out len) && len > 1)
                 {
-                    // Capacity comes from the first call; the second call overwrites len with the
-                    // count actually written, and only that many characters are kept.
+                    // Capacity comes from the first call; the name is read up to its terminator.
                     var buf = new StringBuilder((int)len);
                     if (Internal.FPDF_StructElementAttrGetName(struct_attribute, index, buf, len, out len))
                     {
-                        return buf.ToString(0, (int)len);
+                        return buf.ToString();
                     }
                     return "";
                 }
@@ -60,7 +59,7 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                return Internal.FPDF_StructElementAttrGetType(struct_attribute, name);
+                return Internal.FPDF_StructElementAttrGetType(Internal.FPDF_StructElementAttrGetValue(struct_attribute, name));
             }
         }
 
@@ -68,7 +67,7 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                return Internal.FPDF_StructElementAttrGetBooleanValue(struct_attribute, name, out out_value);
+                return Internal.FPDF_StructElementAttrGetBooleanValue(Internal.FPDF_StructElementAttrGetValue(struct_attribute, name), out out_value);
             }
         }
 
@@ -76,7 +75,7 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                return Internal.FPDF_StructElementAttrGetNumberValue(struct_attribute, name, out out_value);
+                return Internal.FPDF_StructElementAttrGetNumberValue(Internal.FPDF_StructElementAttrGetValue(struct_attribute, name), out out_value);
             }
         }
 
@@ -89,11 +88,12 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                uint len;
-                if (Internal.FPDF_StructElementAttrGetStringValue(struct_attribute, name, null, 0, out len) && len > 1)
+                ulong len;
+                var value = Internal.FPDF_StructElementAttrGetValue(struct_attribute, name);
+                if (Internal.FPDF_StructElementAttrGetStringValue(value, null, 0, out len) && len > 1)
                 {
                     var buf = new byte[len];
-                    if (Internal.FPDF_StructElementAttrGetStringValue(struct_attribute, name, buf, len, out len))
+                    if (Internal.FPDF_StructElementAttrGetStringValue(value, buf, len, out len))
                     {
                         return GetUnicode(buf, true);
                     }
@@ -111,11 +111,12 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                uint len;
-                if (Internal.FPDF_StructElementAttrGetBlobValue(struct_attribute, name, null, 0, out len) && len > 1)
+                ulong len;
+                var value = Internal.FPDF_StructElementAttrGetValue(struct_attribute, name);
+                if (Internal.FPDF_StructElementAttrGetBlobValue(value, null, 0, out len) && len > 1)
                 {
                     var buf = new byte[len];
-                    if (Internal.FPDF_StructElementAttrGetBlobValue(struct_attribute, name, buf, len, out len))
+                    if (Internal.FPDF_StructElementAttrGetBlobValue(value, buf, len, out len))
                     {
                         return GetUnicode(buf, true);
                     }

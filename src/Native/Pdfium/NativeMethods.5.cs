@@ -370,7 +370,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFAttachmentSetFile(FpdfAttachmentT attachment, FpdfDocumentT document, IntPtr contents, uint len);
 
             [DllImport("pdfium", EntryPoint = "FPDFAttachment_GetFile", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFAttachmentGetFile(FpdfAttachmentT attachment, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDFAttachmentGetFile(FpdfAttachmentT attachment, StringBuilder buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFCatalog_IsTagged", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFCatalogIsTagged(FpdfDocumentT document);
@@ -1379,25 +1379,28 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDF_StructElementAttrGetCount(FpdfStructelementAttrT struct_attribute);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetName", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_StructElementAttrGetName(FpdfStructelementAttrT struct_attribute, int index, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDF_StructElementAttrGetName(FpdfStructelementAttrT struct_attribute, int index, StringBuilder buffer, ulong buflen, out ulong out_buflen);
+
+            [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetValue", CallingConvention = CallingConvention.Cdecl)]
+            internal static extern IntPtr FPDF_StructElementAttrGetValue(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetType", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern int FPDF_StructElementAttrGetType(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name);
+            internal static extern int FPDF_StructElementAttrGetType(IntPtr value);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetBooleanValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_StructElementAttrGetBooleanValue(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name, out int out_value);
+            internal static extern bool FPDF_StructElementAttrGetBooleanValue(IntPtr value, out int out_value);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetNumberValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_StructElementAttrGetNumberValue(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name, out float out_value);
+            internal static extern bool FPDF_StructElementAttrGetNumberValue(IntPtr value, out float out_value);
 
             /// <summary>
             /// Call first with buflen 0 to read the needed size from out_buflen.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetStringValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_StructElementAttrGetStringValue(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDF_StructElementAttrGetStringValue(IntPtr value, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_Attr_GetBlobValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_StructElementAttrGetBlobValue(FpdfStructelementAttrT struct_attribute, [MarshalAs(UnmanagedType.LPStr)] string name, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDF_StructElementAttrGetBlobValue(IntPtr value, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDF_StructElement_GetMarkedContentIdCount", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDF_StructElementGetMarkedContentIdCount(FpdfStructelementT struct_element);
@@ -1905,11 +1908,11 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern uint FPDF_GetXFAPacketName(FpdfDocumentT document, int index, out byte buffer, uint buflen);
 
             /// <summary>
-            /// The buflen is in-out and, when large enough, holds the content size in bytes after
-            /// the call.
+            /// out_buflen receives the content size in bytes; buffer is filled only when buflen is
+            /// at least that size.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_GetXFAPacketContent", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_GetXFAPacketContent(FpdfDocumentT document, int index, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, [MarshalAs(UnmanagedType.I4)] ref int buflen);
+            internal static extern bool FPDF_GetXFAPacketContent(FpdfDocumentT document, int index, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong buflen, out ulong out_buflen);
         }
     }
 }

@@ -328,12 +328,12 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                // The extra arguments 1 and true go to GetUtf16String unchanged. The native length
-                // is passed as a uint, so a negative length would wrap around to a large value.
-                return GetUtf16String(delegate(ref byte buffer, int length)
+                // The name is a byte string with a terminator. The native length is passed as a
+                // uint, so a negative length would wrap around to a large value.
+                return GetAsciiString(delegate(ref byte buffer, int length)
                 {
                     return (int)Internal.FPDF_GetXFAPacketName(document, index, out buffer, (uint)length);
-                }, 1, true);
+                });
             }
         }
 
@@ -341,19 +341,18 @@ namespace Pdfium.Net.Native.Pdfium
         {
             lock (LockString)
             {
-                var length = 0;
+                ulong length;
 
-                // This uses the same two-pass size query as FPDFGetNamedDest. A non-positive
-                // length returns an empty string and skips the second native call.
-                Internal.FPDF_GetXFAPacketContent(document, index, null, ref length);
-                if (length <= 0) return "";
+                // This uses the same two-pass size query as FPDFGetNamedDest. A zero length
+                // returns an empty string and skips the second native call.
+                Internal.FPDF_GetXFAPacketContent(document, index, null, 0, out length);
+                if (length == 0) return "";
 
                 var buffer = new byte[length];
-                Internal.FPDF_GetXFAPacketContent(document, index, buffer, ref length);
+                Internal.FPDF_GetXFAPacketContent(document, index, buffer, length, out length);
 
-                // The content is not trimmed here, unlike the destination name, so any terminator
-                // characters decoded from the buffer remain in the returned string.
-                return UnicodeToString(buffer);
+                // The content is the packet's stream data, read as UTF-8 text.
+                return Encoding.UTF8.GetString(buffer);
             }
         }
 

@@ -638,7 +638,7 @@ namespace Pdfium.Net.Native.Pdfium
             {
                 // The file is read in two passes. First a null buffer with capacity 0 asks only
                 // for the size, then a buffer of that size receives the data.
-                uint resultLen;
+                ulong resultLen;
                 // Get value size
                 if (Internal.FPDFAttachmentGetFile(attachment, null, 0, out resultLen) && resultLen > 1)
                 {
@@ -1241,8 +1241,9 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 // id_type chooses which trailer identifier is returned and is not validated here.
-                return
-                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDF_GetFileIdentifier(document, id_type, out buffer, (uint)size), 1, true);
+                // The identifier is a byte string: each byte becomes one character, terminator dropped.
+                var id = GetHandlerByte((ref byte buffer, int size) => (int)Internal.FPDF_GetFileIdentifier(document, id_type, out buffer, (uint)size));
+                return Encoding.GetEncoding("ISO-8859-1").GetString(id, 0, Math.Max(id.Length - 1, 0));
             }
         }
 
