@@ -1,3 +1,4 @@
+using System;
 using Pdfium.Net.Native;
 using Pdfium.Net.Native.Pdfium.Structs;
 using Pdfium.Net.Native.Pdfium.Enums;
@@ -65,7 +66,8 @@ namespace Pdfium.Net.Wrapper
         {
             // The enum is passed as its underlying int, so a value outside the named members
             // reaches the native call unchanged.
-            NativeMethods.FPDFSetFormFieldHighlightColor(Handle, (int)fieldType, color);
+            // PDFium reads the color as 0xBBGGRR, so red and blue are swapped first.
+            NativeMethods.FPDFSetFormFieldHighlightColor(Handle, (int)fieldType, (color & 0xFF00) | (color >> 16 & 0xFF) | (color & 0xFF) << 16);
         }
 
         /// <summary>
@@ -284,6 +286,16 @@ namespace Pdfium.Net.Wrapper
         }
 
         /// <summary>
+        /// Gets the text within the focused form field.
+        /// </summary>
+        /// <param name="page">Handle to the page. Returned by FPDF_LoadPage function.</param>
+        /// <returns>The text of the focused field.</returns>
+        public string GetFocusedText(PdfPage page)
+        {
+            return NativeMethods.FORMGetFocusedText(Handle, page.Handle);
+        }
+
+        /// <summary>
         /// Gets the text currently selected in the focused form field.
         /// </summary>
         /// <param name="page">Handle to the page. Returned by FPDF_LoadPage function.</param>
@@ -379,15 +391,19 @@ namespace Pdfium.Net.Wrapper
         /// <summary>
         /// This function is used to get the focused annotation locate in known page
         /// </summary>
-        /// <param name="annot">a pointer receives the pointer to the focused annotation. If not active, it remains unchanged.</param>
+        /// <param name="annot">receives the focused annotation, a null one if no annotation has focus.</param>
         /// <returns> the focused annotation(s) page index. If no focused annotation, -1 will be returned.</returns>
-        public int GetFocusedAnnot(PdfAnnotation annot)
+        public int GetFocusedAnnot(out PdfAnnotation annot)
         {
             // The -1 initializer is always overwritten by the out argument. A false native result
             // throws PdfException instead of returning a page index.
             int pageIndex = -1;
-            if (NativeMethods.FORMGetFocusedAnnot(Handle, out pageIndex, annot.Handle))
+            FpdfAnnotationT focused;
+            if (NativeMethods.FORMGetFocusedAnnot(Handle, out pageIndex, out focused))
+            {
+                annot = PdfAnnotation.Load(focused);
                 return pageIndex;
+            }
 
             throw new PdfException();
         }
@@ -571,26 +587,26 @@ namespace Pdfium.Net.Wrapper
         /// <param name="subtypes">annotation subtypes</param>
         /// <param name="count">size of subtypes</param>
         /// <returns>PDFIUM_TRUE focusable subtypes is set successfully.</returns>
-        public bool AnnotSetFocusableSubtypes(PdfAnnotSubtypes subtypes, long count)
+        public bool AnnotSetFocusableSubtypes(PdfAnnotSubtypes[] subtypes, long count)
         {
-            // subtypes is narrowed to int and count is widened to ulong. A negative count wraps
-            // (-1 becomes 18446744073709551615), so callers must pass a non-negative count.
-            return NativeMethods.FPDFAnnotSetFocusableSubtypes(Handle, (int)subtypes, (ulong)count);
+            // subtypes is converted to int values and count is widened to ulong. A negative count
+            // wraps (-1 becomes 18446744073709551615), so callers must pass a non-negative count.
+            return NativeMethods.FPDFAnnotSetFocusableSubtypes(Handle, Array.ConvertAll(subtypes, s => (int)s), (ulong)count);
         }
 
         /// <summary>
         /// Get the focusable annotation subtypes of specified document.
         /// </summary>
         /// <param name="count">size of subtypes</param>
-        public PdfAnnotSubtypes AnnotGetFocusableSubtypes(long count)
+        public PdfAnnotSubtypes[] AnnotGetFocusableSubtypes(long count)
         {
-            int subtypes;
-            // count gets the same ulong cast. On native failure this returns
-            // PdfAnnotSubtypes.UnKnown instead of throwing, unlike AnnotGetFontSize.
-            if (NativeMethods.FPDFAnnotGetFocusableSubtypes(Handle, out subtypes, (ulong)count))
-                return (PdfAnnotSubtypes)subtypes;
+            var subtypes = new int[count];
+            // count gets the same ulong cast. On native failure this returns an empty array
+            // instead of throwing, unlike AnnotGetFontSize.
+            if (NativeMethods.FPDFAnnotGetFocusableSubtypes(Handle, subtypes, (ulong)count))
+                return Array.ConvertAll(subtypes, s => (PdfAnnotSubtypes)s);
 
-            return PdfAnnotSubtypes.UnKnown;
+            return new PdfAnnotSubtypes[0];
         }
 
         /// <summary>

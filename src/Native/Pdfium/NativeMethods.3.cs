@@ -234,10 +234,10 @@ namespace Pdfium.Net.Native.Pdfium
         /// <summary>
         /// page_index is only meaningful when the call returns true.
         /// </summary>
-        internal static bool FORMGetFocusedAnnot(FpdfFormHandleT handle, out int page_index, FpdfAnnotationT annot)
+        internal static bool FORMGetFocusedAnnot(FpdfFormHandleT handle, out int page_index, out FpdfAnnotationT annot)
         {
             lock (LockString)
-                return Internal.FORM_GetFocusedAnnot(handle, out page_index, annot);
+                return Internal.FORM_GetFocusedAnnot(handle, out page_index, out annot);
         }
 
         internal static bool FORM_SetFocusedAnnot(FpdfFormHandleT handle, FpdfAnnotationT annot)

@@ -295,7 +295,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// The engine reads count subtype values starting at the address it receives.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFAnnot_SetFocusableSubtypes", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFAnnotSetFocusableSubtypes(FpdfFormHandleT hHandle, int subtypes, ulong count);
+            internal static extern bool FPDFAnnotSetFocusableSubtypes(FpdfFormHandleT hHandle, int[] subtypes, ulong count);
 
             /// <summary>
             /// Call this first to size the buffer that FPDFAnnotGetFocusableSubtypes fills.
@@ -304,7 +304,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDFAnnotGetFocusableSubtypesCount(FpdfFormHandleT hHandle);
 
             [DllImport("pdfium", EntryPoint = "FPDFAnnot_GetFocusableSubtypes", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFAnnotGetFocusableSubtypes(FpdfFormHandleT hHandle, out int subtypes, ulong count);
+            internal static extern bool FPDFAnnotGetFocusableSubtypes(FpdfFormHandleT hHandle, int[] subtypes, ulong count);
 
             [DllImport("pdfium", EntryPoint = "FPDFAnnot_GetLink", CallingConvention = CallingConvention.Cdecl)]
             internal static extern FpdfLinkT FPDFAnnotGetLink(FpdfAnnotationT annot);
@@ -1128,7 +1128,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// must be closed with FPDFPageCloseAnnot.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FORM_GetFocusedAnnot", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FORM_GetFocusedAnnot(FpdfFormHandleT handle, out int page_index, FpdfAnnotationT annot);
+            internal static extern bool FORM_GetFocusedAnnot(FpdfFormHandleT handle, out int page_index, out FpdfAnnotationT annot);
 
             [DllImport("pdfium", EntryPoint = "FORM_SetFocusedAnnot", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FORM_SetFocusedAnnot(FpdfFormHandleT handle, FpdfAnnotationT annot);
@@ -1143,7 +1143,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDFPageFormFieldZOrderAtPoint(FpdfFormHandleT hHandle, FpdfPageT page, double page_x, double page_y);
 
             /// <summary>
-            /// The color is packed as 0xRRGGBB. A fieldType of 0 applies the color to all field
+            /// The color is packed as 0xBBGGRR. A fieldType of 0 applies the color to all field
             /// types.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_SetFormFieldHighlightColor", CallingConvention = CallingConvention.Cdecl)]

@@ -330,7 +330,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// <param name="subtypes">buffer containing annotation subtypes.</param>
         /// <param name="count">number of annotation subtypes in list.</param>
         /// <returns>TRUE on success.</returns>
-        internal static bool FPDFAnnotSetFocusableSubtypes(FpdfFormHandleT hHandle, int subtypes, ulong count)
+        internal static bool FPDFAnnotSetFocusableSubtypes(FpdfFormHandleT hHandle, int[] subtypes, ulong count)
         {
             lock (LockString)
             {
@@ -375,13 +375,12 @@ namespace Pdfium.Net.Native.Pdfium
         /// 
         ///  <para>Call <see cref="FPDFAnnotGetFocusableSubtypesCount"/> to determine size of
         /// of list, then call <see cref="FPDFAnnotGetFocusableSubtypes"/> to fill the buffer.</para></remarks>
-        internal static bool FPDFAnnotGetFocusableSubtypes(FpdfFormHandleT hHandle, out int subtypes, ulong count)
+        internal static bool FPDFAnnotGetFocusableSubtypes(FpdfFormHandleT hHandle, int[] subtypes, ulong count)
         {
             lock (LockString)
             {
-                // This wrapper receives a single int, so a count above one asks the native call to
-                // fill more than this one value holds.
-                return Internal.FPDFAnnotGetFocusableSubtypes(hHandle, out subtypes, count);
+                // The native call fills count values, so subtypes must hold at least count.
+                return Internal.FPDFAnnotGetFocusableSubtypes(hHandle, subtypes, count);
             }
         }
 
