@@ -476,8 +476,8 @@ namespace Pdfium.Net.Native.Pdfium
                     // Any fileVersion of 10 or more selects the versioned save, so the default of
                     // 0 means a plain copy. PDFium encodes the version as major times ten plus
                     // minor, so 17 writes a 1.7 header.
-                    if (fileVersion >= 10) return Internal.FPDF_SaveWithVersion(document, handler, flags, fileVersion);
-                    return Internal.FPDF_SaveAsCopy(document, handler, flags);
+                    if (fileVersion >= 10) return Internal.FPDF_SaveWithVersion(document, handler, (ulong)flags, fileVersion);
+                    return Internal.FPDF_SaveAsCopy(document, handler, (ulong)flags);
                 }
             }
             finally

@@ -786,7 +786,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// StreamManager, not a pointer. Returning 0 tells the engine the read failed; 1 means the
         /// whole block was copied.
         /// </summary>
-        private static int FPDF_GetBlock(IntPtr param, uint position, IntPtr buffer, uint size)
+        private static int FPDF_GetBlock(IntPtr param, ulong position, IntPtr buffer, ulong size)
         {
             // An id that no longer maps to a stream (already removed) yields null, and the read is
             // reported as failed rather than throwing across the native boundary.
@@ -797,10 +797,10 @@ namespace Pdfium.Net.Native.Pdfium
             }
 
             var data = new byte[size];
-            pdfFile.Position = position;
+            pdfFile.Position = (long)position;
             // A short read (for example, a request running past the end of the stream) counts as
             // failure, so the engine never sees a partly filled buffer.
-            if (pdfFile.Read(data, 0, (int)size) != size)
+            if (pdfFile.Read(data, 0, (int)size) != (int)size)
             {
                 return 0;
             }
@@ -817,7 +817,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// struct the engine passes back, so that struct must carry the same id that was registered
         /// with StreamManager.
         /// </summary>
-        private static int FPDF_SaveBlock(IntPtr fileWrite, IntPtr data, uint size)
+        private static int FPDF_SaveBlock(IntPtr fileWrite, IntPtr data, ulong size)
         {
             var fileWriteStruct = new FPDF_FILEWRITE();
             Marshal.PtrToStructure(fileWrite, fileWriteStruct);
@@ -914,16 +914,12 @@ namespace Pdfium.Net.Native.Pdfium
             }
         }
 
-        /// <summary>
-        /// size is still an int here, so this 64-bit entry point is limited by the managed array
-        /// length like the 32-bit one.
-        /// </summary>
         internal static FpdfDocumentT FPDFLoadMemDocument64([MarshalAs(UnmanagedType.LPArray)] byte[] data_buf, int size,
             string password)
         {
             lock (LockString)
             {
-                return Internal.FPDF_LoadMemDocument64(data_buf, size, password);
+                return Internal.FPDF_LoadMemDocument64(data_buf, (ulong)size, password);
             }
         }
 
@@ -935,10 +931,9 @@ namespace Pdfium.Net.Native.Pdfium
         internal static FpdfDocumentT FPDFLoadCustomDocument(Stream input, string password, int id)
         {
             var pCustomDelegate = Marshal.GetFunctionPointerForDelegate(_getBlockDelegate);
-            // m_FileLen is a uint, so streams of 4 GiB or more do not fit this field.
             var pFileAccess = new FPDF_FILEACCESS
             {
-                m_FileLen = (uint)input.Length,
+                m_FileLen = (ulong)input.Length,
                 m_GetBlock = pCustomDelegate,
                 m_Param = (IntPtr)id
             };

@@ -1197,7 +1197,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// in the destination document.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_ImportPagesByIndex", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_ImportPagesByIndex(FpdfDocumentT dest_doc, FpdfDocumentT src_doc, int[] page_indices, uint length, int index);
+            internal static extern bool FPDF_ImportPagesByIndex(FpdfDocumentT dest_doc, FpdfDocumentT src_doc, int[] page_indices, ulong length, int index);
 
             /// <summary>
             /// The page range is a one-based string such as "1,3,5-7". A null range imports all
@@ -1211,7 +1211,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// and 2 down, each output page holds four source pages.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_ImportNPagesToOne", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfDocumentT FPDF_ImportNPagesToOne(FpdfDocumentT src_doc, float output_width, float output_height, uint num_pages_on_x_axis, uint num_pages_on_y_axis);
+            internal static extern FpdfDocumentT FPDF_ImportNPagesToOne(FpdfDocumentT src_doc, float output_width, float output_height, ulong num_pages_on_x_axis, ulong num_pages_on_y_axis);
 
             /// <summary>
             /// The XObject must be closed with FPDF_CloseXObject. Form objects created from it
@@ -1255,13 +1255,13 @@ namespace Pdfium.Net.Native.Pdfium
             /// delegate must stay reachable until the call returns.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_SaveAsCopy", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_SaveAsCopy(FpdfDocumentT document, [MarshalAs(UnmanagedType.LPStruct)] FPDF_FILEWRITE pFileWrite, [MarshalAs(UnmanagedType.I4)] int flags);
+            internal static extern bool FPDF_SaveAsCopy(FpdfDocumentT document, [MarshalAs(UnmanagedType.LPStruct)] FPDF_FILEWRITE pFileWrite, ulong flags);
 
             /// <summary>
             /// The fileVersion is the version times ten. For example, 17 writes a PDF 1.7 header.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDF_SaveWithVersion", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDF_SaveWithVersion(FpdfDocumentT document, [MarshalAs(UnmanagedType.LPStruct)] FPDF_FILEWRITE pFileWrite, [MarshalAs(UnmanagedType.I4)] int flags, int fileVersion);
+            internal static extern bool FPDF_SaveWithVersion(FpdfDocumentT document, [MarshalAs(UnmanagedType.LPStruct)] FPDF_FILEWRITE pFileWrite, ulong flags, int fileVersion);
 
             /// <summary>
             /// Text indexes and character indexes differ because generated characters count in one
@@ -1710,7 +1710,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern FpdfDocumentT FPDF_LoadMemDocument([MarshalAs(UnmanagedType.LPArray)] byte[] data_buf, int size, [MarshalAs(UnmanagedType.LPStr)] string password);
 
             [DllImport("pdfium", EntryPoint = "FPDF_LoadMemDocument64", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfDocumentT FPDF_LoadMemDocument64([MarshalAs(UnmanagedType.LPArray)] byte[] data_buf, int size, [MarshalAs(UnmanagedType.LPStr)] string password);
+            internal static extern FpdfDocumentT FPDF_LoadMemDocument64([MarshalAs(UnmanagedType.LPArray)] byte[] data_buf, ulong size, [MarshalAs(UnmanagedType.LPStr)] string password);
 
             /// <summary>
             /// The access structure and its read callback are used for the whole life of the

@@ -370,7 +370,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// <summary>
             /// Gets or sets the length file of the.
             /// </summary>
-            public uint m_FileLen;
+            public ulong m_FileLen;
 
             /// <summary>
             /// Gets or sets the m_ get block.
@@ -488,9 +488,9 @@ namespace Pdfium.Net.Native.Pdfium
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private delegate Int32 FPDF_GetBlockDelegate(
             IntPtr param,
-            uint position,
+            ulong position,
             IntPtr buffer,
-            uint size);
+            ulong size);
 
         // file writing callback
         /// <summary>
@@ -502,7 +502,7 @@ namespace Pdfium.Net.Native.Pdfium
         private delegate Int32 FPDF_SaveBlockDelegate(
             IntPtr fileWrite,
             IntPtr data,
-            uint size);
+            ulong size);
 
         // The callbacks handed to PDFium are kept in static fields, so that they live as long as
         // any document that reads or writes through them.
