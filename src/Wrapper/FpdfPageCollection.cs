@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Pdfium.Net.Native.Pdfium;
 
 namespace Pdfium.Net.Wrapper
 {
@@ -33,7 +34,7 @@ namespace Pdfium.Net.Wrapper
         public int Count
         {
             // This reads the document, not the cache; the two agree only while page changes go
-            // through this collection.
+            // through this collection or the document's import methods.
             get { return _doc.PageCount; }
         }
 
@@ -95,7 +96,7 @@ namespace Pdfium.Net.Wrapper
                     pagesText = string.Join(",", srcPageIndices.Select(p => (p + 1).ToString(CultureInfo.InvariantCulture)));
 
                 // A null page string asks the native import for every source page.
-                result = _doc.ImportPages(sourceDocument, pagesText, index);
+                result = NativeMethods.FPDFImportPages(_doc.Handle, sourceDocument.Handle, pagesText, index);
                 if (result)
                 {
                     // The number of placeholders must match what was imported: the given indices,
@@ -115,6 +116,18 @@ namespace Pdfium.Net.Wrapper
                 throw new ArgumentOutOfRangeException("index");
 
             return result;
+        }
+
+        /// <summary>
+        /// Gives count pages imported at index unloaded slots and renumbers the cached pages after
+        /// them.
+        /// </summary>
+        internal void InsertSlots(int index, int count)
+        {
+            _pages.InsertRange(index, Enumerable.Repeat<PdfPage>(null, count));
+            for (int i = index; i < _pages.Count; i++)
+                if (_pages[i] != null)
+                    _pages[i].Index = i;
         }
 
         /// <summary>

@@ -31,6 +31,11 @@ namespace Pdfium.Net.Wrapper
         /// </summary>
         private FpdfFormFillInfo _formCallbacks;
         private GCHandle _formCallbacksHandle;
+        /// <summary>
+        /// Pins the buffer of a buffer-loaded document: PDFium reads it until the document is
+        /// closed. Freed in Dispose.
+        /// </summary>
+        private GCHandle _bufferHandle;
         private PdfFormHandle _form;
         private PdfBookmarkCollection _bookmarks;
         #endregion
@@ -155,7 +160,7 @@ namespace Pdfium.Net.Wrapper
         private PdfDocument(byte[] buffer, int size, string password)
         {
             PdfLibrary.EnsureLoaded();
-
+            _bufferHandle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
             Initialize(LoadMemDocument(buffer, size,password));
         }
 
@@ -610,6 +615,7 @@ namespace Pdfium.Net.Wrapper
                     newpages[j] = j;
                 }
                 doc.Pages.Add(newdoc, newpages);
+                newdoc.Dispose();
             }
 
             return doc;
@@ -1077,14 +1083,20 @@ namespace Pdfium.Net.Wrapper
         /// </summary>
         public bool ImportPagesByIndex(PdfDocument src_doc, int[] page_indices, int index = 0)
         {
-            return NativeMethods.FPDFImportPagesByIndex(Handle,src_doc.Handle, page_indices, (uint) page_indices.Length,
+            var count = PageCount;
+            var result = NativeMethods.FPDFImportPagesByIndex(Handle,src_doc.Handle, page_indices, (uint) page_indices.Length,
                 index);
+            // Pages gets unloaded slots for the imported pages, so its cached pages stay in step.
+            if (result) Pages.InsertSlots(index, PageCount - count);
+            return result;
         }
 
         public bool ImportPages(PdfDocument src_doc, string pagerange, int index)
         {
-            return NativeMethods.FPDFImportPages(Handle, src_doc.Handle, pagerange, index);
-
+            var count = PageCount;
+            var result = NativeMethods.FPDFImportPages(Handle, src_doc.Handle, pagerange, index);
+            if (result) Pages.InsertSlots(index, PageCount - count);
+            return result;
         }
 
         public PdfDocument ImportNPagesToOne(float output_width, float output_height, int num_pages_on_x_axis = 2, int num_pages_on_y_axis = 1)
@@ -1566,6 +1578,10 @@ namespace Pdfium.Net.Wrapper
                 if (_formCallbacksHandle.IsAllocated)
                 {
                     _formCallbacksHandle.Free();
+                }
+                if (_bufferHandle.IsAllocated)
+                {
+                    _bufferHandle.Free();
                 }
                 // Only a font with IsPdfium set is closed here. The reference is dropped either
                 // way.
