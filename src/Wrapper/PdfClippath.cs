@@ -16,5 +16,23 @@ namespace Pdfium.Net.Wrapper
         /// Indicates if the object is uninitalized or null
         /// </summary>
         public bool IsNull { get { return (this == null) ? true : this.Handle.IsNull; } }
+
+        /// <summary> The number of paths in the clip path, -1 on failure. </summary>
+        public int ClipPathCountPaths()
+        {
+            return NativeMethods.FPDFClipPathCountPaths(Handle);
+        }
+
+        /// <summary> The number of segments of the path at path_index, -1 on failure. </summary>
+        public int ClipPathCountPathSegments(int path_index)
+        {
+            return NativeMethods.FPDFClipPathCountPathSegments(Handle, path_index);
+        }
+
+        /// <summary> A segment of the path at path_index; the clip path owns it. </summary>
+        public PdfPathsegment ClipPathGetPathSegment(int path_index, int segment_index)
+        {
+            return PdfPathsegment.Load(NativeMethods.FPDFClipPathGetPathSegment(Handle, path_index, segment_index));
+        }
     }
 }

@@ -251,6 +251,18 @@ namespace Pdfium.Net.Wrapper
             return fonts;
         }
 
+        /// <summary> The number of objects on the page. </summary>
+        public int CountObjects()
+        {
+            return NativeMethods.FPDFPageCountObjects(Handle);
+        }
+
+        /// <summary> The object at index, owned by the page: do not dispose it. </summary>
+        public PdfPageobject GetObject(int index)
+        {
+            return PdfPageobject.Load(NativeMethods.FPDFPageGetObject(Handle, index));
+        }
+
         /// <summary> Adds a page object; the page owns it from then on. </summary>
         public void InsertObject(PdfPageobject pageObject)
         {

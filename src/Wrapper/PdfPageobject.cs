@@ -377,12 +377,10 @@ namespace Pdfium.Net.Wrapper
         {
             try
             {
-                var count = 0;
-                var dash_array = IntPtr.Zero;
-                if (NativeMethods.FPDFPageObjGetDashArray(Handle, dash_array, count) && count > 0)
+                var count = PageObjGetDashCount();
+                var array = new float[Math.Max(count, 0)];
+                if (count > 0 && NativeMethods.FPDFPageObjGetDashArray(Handle, array, count))
                 {
-                    var array = new float[count];
-                    System.Runtime.InteropServices.Marshal.Copy(dash_array, array, 0, count);
                     return array;
                 }
                 else return null;
@@ -400,7 +398,7 @@ namespace Pdfium.Net.Wrapper
 
         public int PathCountSegments()
         {
-            return NativeMethods.Internal.FPDFPathCountSegments(Handle);
+            return NativeMethods.FPDFPathCountSegments(Handle);
         }
 
         public PdfPathsegment PathGetPathSegment(int index)

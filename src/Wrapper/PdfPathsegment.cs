@@ -46,9 +46,9 @@ namespace Pdfium.Net.Wrapper
         }
 
         /// <summary>
-        /// Get type of a path segment.
+        /// Get type of a path segment: FPDF_SEGMENT_* (-1 unknown, 0 line, 1 bezier, 2 move).
         /// </summary>
-        public bool PathSegmentGetType()
+        public int PathSegmentGetType()
         {
             return NativeMethods.FPDFPathSegmentGetType(Handle);
         }

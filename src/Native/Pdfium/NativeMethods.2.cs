@@ -64,26 +64,10 @@ namespace Pdfium.Net.Native.Pdfium
         {
           // The lock is held across both native calls. The size learned by the first call must
           // still be valid when the second call fills the buffer.
+          // The helper asks for the size (in bytes of UTF-16LE) and then fills the buffer. A failed
+          // call counts as size 0, so a failed read gives an empty string like an empty name.
           lock (NativeMethods.LockString)
-          {
-            uint out_buflen;
-            // The first call passes a null buffer and a zero length only to learn the required
-            // size. A size of 0 or 1 is treated as having no name, so an empty string comes back
-            // without a second call.
-            if (NativeMethods.Internal.FPDFPageObjMarkGetName(mark, (StringBuilder) null, 0U, out out_buflen) && out_buflen > 1U)
-            {
-              // The buffer is sized from the length reported by the first call. The second call
-              // writes into it and reports the length again, and that second figure bounds the
-              // returned text. For example, a reported size of 6 gives a six-slot builder.
-              StringBuilder out_buffer = new StringBuilder((int) out_buflen);
-              if (NativeMethods.Internal.FPDFPageObjMarkGetName(mark, out_buffer, out_buflen, out out_buflen))
-                return out_buffer.ToString(0, (int) out_buflen);
-              // A failure on the second call gives an empty string rather than null, so callers
-              // cannot tell a failed read from an empty name.
-              return string.Empty;
-            }
-            return string.Empty;
-          }
+            return NativeMethods.GetUtf16String((ref byte buffer, int length) => NativeMethods.Internal.FPDFPageObjMarkGetName(mark, ref buffer, (ulong)length, out var out_buflen) ? (int)out_buflen : 0, 1, true);
         }
 
 	    internal static int FPDFPageObjMarkCountParams(FpdfPageobjectmarkT mark)
@@ -94,21 +78,10 @@ namespace Pdfium.Net.Native.Pdfium
 
         internal static string FPDFPageObjMarkGetParamKey(FpdfPageobjectmarkT mark, uint index)
         {
+          // This uses the same size-query-then-fill pattern as the mark name; any failure yields
+          // an empty string.
           lock (NativeMethods.LockString)
-          {
-            uint out_buflen;
-            // This uses the same size-query-then-fill pattern as the mark name. The index is
-            // passed unchanged to both calls, and any failure or a size of 1 or less yields an
-            // empty string.
-            if (NativeMethods.Internal.FPDFPageObjMarkGetParamKey(mark, index, (StringBuilder) null, 0U, out out_buflen) && out_buflen > 1U)
-            {
-              StringBuilder out_buffer = new StringBuilder((int) out_buflen);
-              if (NativeMethods.Internal.FPDFPageObjMarkGetParamKey(mark, index, out_buffer, out_buflen, out out_buflen))
-                return out_buffer.ToString(0, (int) out_buflen);
-              return string.Empty;
-            }
-            return string.Empty;
-          }
+            return NativeMethods.GetUtf16String((ref byte buffer, int length) => NativeMethods.Internal.FPDFPageObjMarkGetParamKey(mark, index, ref buffer, (ulong)length, out var out_buflen) ? (int)out_buflen : 0, 1, true);
         }
 
 	    internal static int FPDFPageObjMarkGetParamValueType(FpdfPageobjectmarkT mark, string key)
@@ -125,40 +98,18 @@ namespace Pdfium.Net.Native.Pdfium
 
         internal static string FPDFPageObjMarkGetParamStringValue(FpdfPageobjectmarkT mark, string key)
         {
+          // This uses the same two-call pattern, keyed by parameter name instead of index. A
+          // missing key or a value of another type gives an empty string.
           lock (NativeMethods.LockString)
-          {
-            uint out_buflen;
-            // This uses the same two-call pattern, keyed by parameter name instead of index. A
-            // missing key, a value of another type or a size of 1 or less all give an empty
-            // string.
-            if (NativeMethods.Internal.FPDFPageObjMarkGetParamStringValue(mark, key, (StringBuilder) null, 0U, out out_buflen) && out_buflen > 1U)
-            {
-              StringBuilder out_buffer = new StringBuilder((int) out_buflen);
-              if (NativeMethods.Internal.FPDFPageObjMarkGetParamStringValue(mark, key, out_buffer, out_buflen, out out_buflen))
-                return out_buffer.ToString(0, (int) out_buflen);
-              return string.Empty;
-            }
-            return string.Empty;
-          }
+            return NativeMethods.GetUtf16String((ref byte buffer, int length) => NativeMethods.Internal.FPDFPageObjMarkGetParamStringValue(mark, key, ref buffer, (ulong)length, out var out_buflen) ? (int)out_buflen : 0, 1, true);
         }
 
         internal static string FPDFPageObjMarkGetParamBlobValue(FpdfPageobjectmarkT mark, string key)
         {
+          // Blob values are read as bytes with the same two-call pattern and decoded as UTF-8
+          // text. The result is empty on failure.
           lock (NativeMethods.LockString)
-          {
-            uint out_buflen;
-            // Blob values are read through a StringBuilder with the same two-call pattern. The
-            // result is whatever the native side writes as text, and it is empty on failure or
-            // when the size is 1 or less.
-            if (NativeMethods.Internal.FPDFPageObjMarkGetParamBlobValue(mark, key, (StringBuilder) null, 0U, out out_buflen) && out_buflen > 1U)
-            {
-              StringBuilder out_buffer = new StringBuilder((int) out_buflen);
-              if (NativeMethods.Internal.FPDFPageObjMarkGetParamBlobValue(mark, key, out_buffer, out_buflen, out out_buflen))
-                return out_buffer.ToString(0, (int) out_buflen);
-              return string.Empty;
-            }
-            return string.Empty;
-          }
+            return NativeMethods.GetUtf8String((ref byte buffer, int length) => NativeMethods.Internal.FPDFPageObjMarkGetParamBlobValue(mark, key, ref buffer, (ulong)length, out var out_buflen) ? (int)out_buflen : 0);
         }
 
         /// <summary>
@@ -420,13 +371,13 @@ namespace Pdfium.Net.Native.Pdfium
 		}
 
 	    /// <summary>
-	    /// dash_array is a raw pointer. The caller owns memory for at least dash_count floats,
-	    /// usually sized from FPDFPageObjGetDashCount, and must keep it valid until this returns.
+	    /// dash_array must hold at least dash_count floats, usually sized from
+	    /// FPDFPageObjGetDashCount.
 	    /// </summary>
-	    internal static bool FPDFPageObjGetDashArray(FpdfPageobjectT page_object, IntPtr dash_array, int dash_count)
+	    internal static bool FPDFPageObjGetDashArray(FpdfPageobjectT page_object, float[] dash_array, int dash_count)
 		{
 		    lock (NativeMethods.LockString)
-		        return NativeMethods.Internal.FPDFPageObjGetDashArray(page_object, dash_array, dash_count);
+		        return NativeMethods.Internal.FPDFPageObjGetDashArray(page_object, dash_array, (ulong)dash_count);
 		}
 
 	    /// <summary>
@@ -436,7 +387,7 @@ namespace Pdfium.Net.Native.Pdfium
 	    internal static bool FPDFPageObjSetDashArray(FpdfPageobjectT page_object, float[] dash_array, int dash_count, float phase)
 		{
 		    lock (NativeMethods.LockString)
-		        return NativeMethods.Internal.FPDFPageObjSetDashArray(page_object, dash_array, dash_count, phase);
+		        return NativeMethods.Internal.FPDFPageObjSetDashArray(page_object, dash_array, (ulong)dash_count, phase);
 		}
 
 	    internal static int FPDFPathCountSegments(FpdfPageobjectT path)
@@ -458,9 +409,9 @@ namespace Pdfium.Net.Native.Pdfium
         }
 
         /// <summary>
-        /// The result is exposed here as a bool and passed through unchanged.
+        /// The FPDF_SEGMENT_* type (-1 unknown, 0 line, 1 bezier, 2 move) is passed through unchanged.
         /// </summary>
-        internal static bool FPDFPathSegmentGetType(FpdfPathsegmentT segment)
+        internal static int FPDFPathSegmentGetType(FpdfPathsegmentT segment)
         {
           lock (NativeMethods.LockString)
             return NativeMethods.Internal.FPDFPathSegmentGetType(segment);
@@ -604,10 +555,10 @@ namespace Pdfium.Net.Native.Pdfium
         {
           lock (NativeMethods.LockString)
           {
-            uint out_buflen;
+            ulong out_buflen;
             // Font data is fetched with the same size-query-then-fill pattern into a byte array.
             // Unlike the string getters, failure and an empty result both return null here.
-            if (NativeMethods.Internal.FPDFFontGetFontData(font, (byte[]) null, 0U, out out_buflen) && out_buflen > 1U)
+            if (NativeMethods.Internal.FPDFFontGetFontData(font, (byte[]) null, 0UL, out out_buflen) && out_buflen > 1U)
             {
               // The array is exactly the size reported by the first call. It is returned whole,
               // without trimming to the length reported by the second call.

@@ -659,7 +659,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// The index is zero-based and must be below FPDFPageObjCountMarks.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFPageObj_GetMark", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfPageobjectmarkT FPDFPageObjGetMark(FpdfPageobjectT page_object, uint index);
+            internal static extern FpdfPageobjectmarkT FPDFPageObjGetMark(FpdfPageobjectT page_object, ulong index);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObj_AddMark", CallingConvention = CallingConvention.Cdecl)]
             internal static extern FpdfPageobjectmarkT FPDFPageObjAddMark(FpdfPageobjectT page_object, [MarshalAs(UnmanagedType.LPStr)] string name);
@@ -668,18 +668,18 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFPageObjRemoveMark(FpdfPageobjectT page_object, FpdfPageobjectmarkT mark);
 
             /// <summary>
-            /// This and the other mark getters that take a StringBuilder report the needed size
+            /// This and the other mark getters that take a byte buffer report the needed size
             /// through out_buflen. Because the engine writes UTF-16LE bytes, buflen counts bytes
             /// and not characters.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_GetName", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjMarkGetName(FpdfPageobjectmarkT mark, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDFPageObjMarkGetName(FpdfPageobjectmarkT mark, ref byte buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_CountParams", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFPageObjMarkCountParams(FpdfPageobjectmarkT mark);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_GetParamKey", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjMarkGetParamKey(FpdfPageobjectmarkT mark, uint index, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDFPageObjMarkGetParamKey(FpdfPageobjectmarkT mark, ulong index, ref byte buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_GetParamValueType", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFPageObjMarkGetParamValueType(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key);
@@ -688,10 +688,10 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFPageObjMarkGetParamIntValue(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, out int out_value);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_GetParamStringValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjMarkGetParamStringValue(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDFPageObjMarkGetParamStringValue(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, ref byte buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_GetParamBlobValue", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjMarkGetParamBlobValue(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, StringBuilder buffer, uint buflen, out uint out_buflen);
+            internal static extern bool FPDFPageObjMarkGetParamBlobValue(FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, ref byte buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_SetIntParam", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFPageObjMarkSetIntParam(FpdfDocumentT document, FpdfPageobjectT page_object, FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, int value);
@@ -703,7 +703,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// The engine copies value_len bytes from value during the call.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_SetBlobParam", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjMarkSetBlobParam(FpdfDocumentT document, FpdfPageobjectT page_object, FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, IntPtr value, uint value_len);
+            internal static extern bool FPDFPageObjMarkSetBlobParam(FpdfDocumentT document, FpdfPageobjectT page_object, FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key, IntPtr value, ulong value_len);
 
             [DllImport("pdfium", EntryPoint = "FPDFPageObjMark_RemoveParam", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFPageObjMarkRemoveParam(FpdfPageobjectT page_object, FpdfPageobjectmarkT mark, [MarshalAs(UnmanagedType.LPStr)] string key);
@@ -747,10 +747,10 @@ namespace Pdfium.Net.Native.Pdfium
             /// them. Both return the size in bytes.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_GetImageDataDecoded", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFImageObjGetImageDataDecoded(FpdfPageobjectT image_object, out byte buffer, uint buflen);
+            internal static extern ulong FPDFImageObjGetImageDataDecoded(FpdfPageobjectT image_object, out byte buffer, ulong buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_GetImageDataRaw", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFImageObjGetImageDataRaw(FpdfPageobjectT image_object, out byte buffer, uint buflen);
+            internal static extern ulong FPDFImageObjGetImageDataRaw(FpdfPageobjectT image_object, out byte buffer, ulong buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_GetImageFilterCount", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFImageObjGetImageFilterCount(FpdfPageobjectT image_object);
@@ -760,7 +760,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// FPDFImageObjGetImageFilterCount.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_GetImageFilter", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFImageObjGetImageFilter(FpdfPageobjectT image_object, int index, out byte buffer, uint buflen);
+            internal static extern ulong FPDFImageObjGetImageFilter(FpdfPageobjectT image_object, int index, out byte buffer, ulong buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_GetImageMetadata", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFImageObjGetImageMetadata(FpdfPageobjectT image_object, FpdfPageT page, FpdfImageObjMetaData metadata);
@@ -833,17 +833,17 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDFPageObjGetDashCount(FpdfPageobjectT page_object);
 
             /// <summary>
-            /// The engine writes dash_count floats at dash_array, so the unmanaged block must hold
-            /// at least dash_count times 4 bytes.
+            /// The engine writes dash_count floats at dash_array, so the array must hold at least
+            /// dash_count floats.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFPageObj_GetDashArray", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjGetDashArray(FpdfPageobjectT page_object, IntPtr dash_array, int dash_count);
+            internal static extern bool FPDFPageObjGetDashArray(FpdfPageobjectT page_object, [Out] float[] dash_array, ulong dash_count);
 
             /// <summary>
             /// The dash_count must equal the array length. A count of 0 clears the dash pattern.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFPageObj_SetDashArray", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPageObjSetDashArray(FpdfPageobjectT page_object, float[] dash_array, int dash_count, float phase);
+            internal static extern bool FPDFPageObjSetDashArray(FpdfPageobjectT page_object, float[] dash_array, ulong dash_count, float phase);
 
             [DllImport("pdfium", EntryPoint = "FPDFPath_CountSegments", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFPathCountSegments(FpdfPageobjectT path);
@@ -859,7 +859,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFPathSegmentGetPoint(FpdfPathsegmentT segment, out float x, out float y);
 
             [DllImport("pdfium", EntryPoint = "FPDFPathSegment_GetType", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFPathSegmentGetType(FpdfPathsegmentT segment);
+            internal static extern int FPDFPathSegmentGetType(FpdfPathsegmentT segment);
 
             [DllImport("pdfium", EntryPoint = "FPDFPathSegment_GetClose", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFPathSegmentGetClose(FpdfPathsegmentT segment);
@@ -938,7 +938,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// the page that holds the object.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFTextObj_GetText", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFTextObjGetText(FpdfPageobjectT text_object, FpdfTextpageT text_page, out byte buffer, uint length);
+            internal static extern ulong FPDFTextObjGetText(FpdfPageobjectT text_object, FpdfTextpageT text_page, out byte buffer, ulong length);
 
             /// <summary>
             /// The scale multiplies the rendered size. For example, a scale of 2 turns 10-point
@@ -951,14 +951,14 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern FpdfFontT FPDFTextObjGetFont(FpdfPageobjectT text);
 
             [DllImport("pdfium", EntryPoint = "FPDFFont_GetBaseFontName", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFFontGetFontName(FpdfFontT font, out byte buffer, uint length);
+            internal static extern ulong FPDFFontGetFontName(FpdfFontT font, out byte buffer, ulong length);
 
             /// <summary>
             /// Call first with an empty buffer and a buflen of 0. The out_buflen then gives the
             /// byte count for the second call.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFFont_GetFontData", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFFontGetFontData(FpdfFontT font, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, [MarshalAs(UnmanagedType.I4)] uint buflen, [MarshalAs(UnmanagedType.I4)] out uint out_buflen);
+            internal static extern bool FPDFFontGetFontData(FpdfFontT font, [MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFFont_GetIsEmbedded", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFFontGetIsEmbedded(FpdfFontT font);
@@ -979,18 +979,18 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFFontGetDescent(FpdfFontT font, float font_size, out float descent);
 
             /// <summary>
-            /// The glyph is marshalled as a single UTF-16 code unit, so characters outside the
-            /// Basic Multilingual Plane cannot be passed.
+            /// The glyph is a code point; the wrappers pass a single UTF-16 code unit, so
+            /// characters outside the Basic Multilingual Plane cannot be passed.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFFont_GetGlyphWidth", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFFontGetGlyphWidth(FpdfFontT font, char glyph, float font_size, out float width);
+            internal static extern bool FPDFFontGetGlyphWidth(FpdfFontT font, uint glyph, float font_size, out float width);
 
             /// <summary>
             /// The returned glyph path belongs to the font and is valid only while the font is
             /// open.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFFont_GetGlyphPath", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfGlyphpathT FPDFFontGetGlyphPath(FpdfFontT font, char glyph, float font_size);
+            internal static extern FpdfGlyphpathT FPDFFontGetGlyphPath(FpdfFontT font, uint glyph, float font_size);
 
             [DllImport("pdfium", EntryPoint = "FPDFGlyphPath_CountGlyphSegments", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFGlyphPathCountGlyphSegments(FpdfGlyphpathT glyphpath);
@@ -1002,7 +1002,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDFFormObjCountObjects(FpdfPageobjectT form_object);
 
             [DllImport("pdfium", EntryPoint = "FPDFFormObj_GetObject", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern FpdfPageobjectT FPDFFormObjGetObject(FpdfPageobjectT form_object, uint index);
+            internal static extern FpdfPageobjectT FPDFFormObjGetObject(FpdfPageobjectT form_object, ulong index);
 
             /// <summary>
             /// The nFlag chooses between flattening for display and flattening for print. The
