@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using Pdfium.Net.Extension;
@@ -142,12 +141,10 @@ namespace Pdfium.Net.Wrapper
         /// </summary>
         public void Render(Graphics graphics, float dpiX, float dpiY, Rectangle bounds, PdfRotation rotation, PdfRenderFlags flags)
         {
-            // The bounds are turned into device pixels, then scaled from the device's resolution
-            // to the one asked for.
-            var corners = new[] { new PointF(bounds.Left, bounds.Top), new PointF(bounds.Right, bounds.Bottom) };
-            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, corners);
-            var width = (int)Math.Round(Math.Abs(corners[1].X - corners[0].X) * dpiX / graphics.DpiX);
-            var height = (int)Math.Round(Math.Abs(corners[1].Y - corners[0].Y) * dpiY / graphics.DpiY);
+            // The bounds count as pixels at the graphics' own resolution (libgdiplus converts no
+            // page units), scaled to the resolution asked for.
+            var width = (int)Math.Round(bounds.Width * dpiX / graphics.DpiX);
+            var height = (int)Math.Round(bounds.Height * dpiY / graphics.DpiY);
             if (width <= 0 || height <= 0)
             {
                 return;
