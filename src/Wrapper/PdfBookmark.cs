@@ -9,17 +9,11 @@ namespace Pdfium.Net.Wrapper
     {
         internal static PdfBookmark Load(PdfDocument document, FpdfBookmarkT handle)
         {
-            return new PdfBookmark(document, handle);
+            return new PdfBookmark(handle);
         }
 
-        private PdfBookmark(PdfDocument document, FpdfBookmarkT handle)
-            : base(handle)
-        {
-            Document = document;
-        }
-
-        /// <summary> The document the bookmark belongs to. </summary>
-        public PdfDocument Document { get; }
+        private PdfBookmark(FpdfBookmarkT handle)
+            : base(handle) { }
 
         /// <summary>
         /// Indicates if the object is uninitalized or null

@@ -17,7 +17,6 @@ namespace Pdfium.Net.Wrapper
     /// </summary>
     public class PdfPage : NativeWrapper<FpdfPageT>
     {
-        private readonly PdfDocument _document;
         private readonly PdfFormHandle _form;
         private PdfTextpage _pageText;
 
@@ -33,7 +32,6 @@ namespace Pdfium.Net.Wrapper
         private PdfPage(PdfDocument document, PdfFormHandle form, FpdfPageT handle, int index)
             : base(handle)
         {
-            _document = document;
             _form = form;
             Index = index;
             if (HasForm)
@@ -46,9 +44,6 @@ namespace Pdfium.Net.Wrapper
 
         /// <summary> The page's index in its document. </summary>
         public int Index { get; internal set; }
-
-        /// <summary> The document the page belongs to. </summary>
-        public PdfDocument Document => _document;
 
         /// <summary>
         /// Indicates if the object is uninitalized or null
