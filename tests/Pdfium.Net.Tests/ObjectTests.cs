@@ -126,7 +126,7 @@ namespace Pdfium.Net.Tests
             {
                 var page = document.Pages.Add(200, 200);
                 var text = document.PageObjCreateTextObj("Helvetica", 12);
-                text.TextSetText("Hi");
+                Assert.True(text.TextSetCharcodes(new[] { (byte)'H', (byte)'i' }));
                 text.TextObjSetTextRenderMode(PdfTextRenderMode.FillStroke);
                 Assert.Equal(PdfTextRenderMode.FillStroke, text.TextObjGetTextRenderMode());
                 Assert.Equal(12f, text.TextObjGetFontSize());

@@ -477,7 +477,8 @@ namespace Pdfium.Net.Native.Pdfium
 	    internal static bool FPDFTextSetCharcodes(FpdfPageobjectT text_object, byte[] charcodes, uint count)
 		{
 		    lock (NativeMethods.LockString)
-		        return NativeMethods.Internal.FPDFTextSetCharcodes(text_object, charcodes, count);
+		        // PDFium takes 32-bit character codes, one for each byte.
+		        return NativeMethods.Internal.FPDFTextSetCharcodes(text_object, Array.ConvertAll(charcodes, c => (uint)c), count);
 		}
 
 	    internal static FpdfFontT FPDFTextLoadFont(FpdfDocumentT document, byte[] data, uint size, uint font_type, bool cid)

@@ -903,7 +903,7 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern bool FPDFTextSetText(FpdfPageobjectT text_object, [MarshalAs(UnmanagedType.LPWStr)] string text);
 
             [DllImport("pdfium", EntryPoint = "FPDFText_SetCharcodes", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFTextSetCharcodes(FpdfPageobjectT text_object, [MarshalAs(UnmanagedType.LPArray)] byte[] charcodes, uint count);
+            internal static extern bool FPDFTextSetCharcodes(FpdfPageobjectT text_object, [MarshalAs(UnmanagedType.LPArray)] uint[] charcodes, ulong count);
 
             /// <summary>
             /// The engine copies size bytes from data, so the array can be dropped after the call.
