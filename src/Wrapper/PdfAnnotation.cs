@@ -16,5 +16,15 @@ namespace Pdfium.Net.Wrapper
         /// Indicates if the object is uninitalized or null
         /// </summary>
         public bool IsNull { get { return (this == null) ? true : this.Handle.IsNull; } }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Releases the handle only; the annotation stays on its page.
+                NativeMethods.FPDFPageCloseAnnot(Handle);
+            }
+            base.Dispose(true);
+        }
     }
 }

@@ -53,8 +53,10 @@ namespace Pdfium.Net.Wrapper
         public void DOCExitFormFillEnvironment()
         {
             // This exits the environment at once, without raising the WC document action that
-            // Dispose raises first.
+            // Dispose raises first. The handle is freed, so it is dropped: the pages and Dispose
+            // then skip it, as they do for a document without a form.
             NativeMethods.FPDFDOCExitFormFillEnvironment(Handle);
+            SetHandle(default);
         }
 
         /// <summary>
@@ -676,7 +678,7 @@ namespace Pdfium.Net.Wrapper
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && !Handle.IsNull)
             {
                 // The WC document action is raised while the form-fill environment still exists;
                 // exiting first would leave no environment to run it in.

@@ -312,7 +312,12 @@ namespace Pdfium.Net.Wrapper
             var count = NativeMethods.FPDFStructTreeCountChildren(_structTree);
             for (var i = 0; i < count; i++)
             {
-                elements.Add(PdfStructelement.Load(NativeMethods.FPDFStructTreeGetChildAtIndex(_structTree, i)));
+                // A child that marks nothing on this page comes back null and is left out.
+                var element = NativeMethods.FPDFStructTreeGetChildAtIndex(_structTree, i);
+                if (!element.IsNull)
+                {
+                    elements.Add(PdfStructelement.Load(element));
+                }
             }
             return elements;
         }

@@ -215,6 +215,24 @@ namespace Pdfium.Net.Tests
         }
 
         [Fact]
+        public void ClosedAnnotationAndExitedEnvironmentAreSkippedLater()
+        {
+            var saved = new MemoryStream();
+            var doc = PdfDocument.Load(FormsPdf);
+            var page = doc.Pages[0];
+            var form = doc.PdfForm;
+            using (var text = At(form, page, 120, 255))
+                Assert.Equal("name", form.AnnotGetFormFieldName(text));
+            form.DOCExitFormFillEnvironment();
+            Assert.True(form.IsNull);
+            doc.Save(saved);
+            doc.Dispose();
+            Assert.True(page.IsDisposed);
+            using (var reloaded = PdfDocument.Load(saved.ToArray()))
+                Assert.Equal("Ann", reloaded.PdfForm.AnnotGetFormFieldValue(At(reloaded.PdfForm, reloaded.Pages[0], 120, 255)));
+        }
+
+        [Fact]
         public void DisposeWithFocusedFieldExitsEnvironment()
         {
             var doc = PdfDocument.Load(FormsPdf);

@@ -160,6 +160,8 @@ namespace Pdfium.Net.Tests
             {
                 Assert.Equal(1, doc.CatalogIsTagged());
                 var top = Assert.Single(doc.Pages[0].GetStructElements());
+                // Page 2 marks no structure, so it lists none.
+                Assert.Empty(doc.Pages[1].GetStructElements());
                 Assert.Equal("Document", top.GetStructType());
                 Assert.Equal("Doc", top.GetTitle());
                 Assert.True(top.GetParent().IsNull);

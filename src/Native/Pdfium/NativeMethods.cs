@@ -175,6 +175,18 @@ namespace Pdfium.Net.Native.Pdfium
         }
 
         /// <summary>
+        /// Releases an annotation handle; the annotation stays on its page.
+        /// </summary>
+        /// <param name="annot">handle to an annotation.</param>
+        internal static void FPDFPageCloseAnnot(FpdfAnnotationT annot)
+        {
+            lock (LockString)
+            {
+                Internal.FPDFPageCloseAnnot(annot);
+            }
+        }
+
+        /// <summary>
         /// Gets the name of an interactive form annotation.
         /// </summary>
         /// <param name="hHandle">handle to the form fill module, returned by
