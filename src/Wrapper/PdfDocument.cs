@@ -1557,6 +1557,37 @@ namespace Pdfium.Net.Wrapper
             return NativeMethods.FPDFDocDeleteAttachment(Handle, index);
         }
 
+        /// <summary>
+        /// Get the name of an attachment.
+        /// </summary>
+        /// <param name="attachment">Handle to an attachment of this document.</param>
+        /// <returns>The attachment's file name.</returns>
+        public string AttachmentGetName(FpdfAttachmentT attachment)
+        {
+            return NativeMethods.FPDFAttachmentGetName(attachment);
+        }
+
+        /// <summary>
+        /// Set the file content of an attachment, replacing any content it had.
+        /// </summary>
+        /// <param name="attachment">Handle to an attachment of this document.</param>
+        /// <param name="contents">The file's bytes.</param>
+        /// <returns>true on success.</returns>
+        public bool AttachmentSetFile(FpdfAttachmentT attachment, byte[] contents)
+        {
+            return NativeMethods.FPDFAttachmentSetFile(attachment, Handle, contents);
+        }
+
+        /// <summary>
+        /// Get the file content of an attachment.
+        /// </summary>
+        /// <param name="attachment">Handle to an attachment of this document.</param>
+        /// <returns>The file's bytes, empty when it has none.</returns>
+        public byte[] AttachmentGetFile(FpdfAttachmentT attachment)
+        {
+            return NativeMethods.FPDFAttachmentGetFile(attachment);
+        }
+
         #endregion
         protected override void Dispose(bool disposing)
         {

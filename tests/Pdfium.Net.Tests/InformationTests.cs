@@ -122,6 +122,32 @@ namespace Pdfium.Net.Tests
         }
 
         [Fact]
+        public void AttachmentNamesAndContentSurviveSave()
+        {
+            var content = new byte[] { (byte)'c', 0, 0x80, 0xFF, (byte)'\n' };
+            var first = new MemoryStream();
+            var second = new MemoryStream();
+            using (var doc = Tagged())
+            {
+                Assert.True(doc.AttachmentSetFile(doc.AddDocAttachment("b.txt"), Encoding.ASCII.GetBytes("bee")));
+                doc.Save(first);
+            }
+            using (var doc = PdfDocument.Load(first.ToArray()))
+            {
+                Assert.Equal(new[] { "b.txt", "hello.txt" }, Enumerable.Range(0, 2).Select(i => doc.AttachmentGetName(doc.GetDocAttachment(i))).OrderBy(n => n));
+                Assert.True(doc.AttachmentSetFile(doc.AddDocAttachment("c.txt"), content));
+                doc.Save(second);
+            }
+            using (var doc = PdfDocument.Load(second.ToArray()))
+            {
+                Assert.Equal(3, doc.GetDocAttachmentCount());
+                var files = Enumerable.Range(0, 3).Select(doc.GetDocAttachment).ToDictionary(doc.AttachmentGetName, doc.AttachmentGetFile);
+                Assert.Equal(content, files["c.txt"]);
+                Assert.Equal("bee", Encoding.ASCII.GetString(files["b.txt"]));
+            }
+        }
+
+        [Fact]
         public void JavaScriptActions()
         {
             using (var doc = Tagged())

@@ -348,7 +348,7 @@ namespace Pdfium.Net.Native.Pdfium
             /// buflen is large enough.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFAttachment_GetName", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFAttachmentGetName(FpdfAttachmentT attachment, ref byte buffer, uint buflen);
+            internal static extern ulong FPDFAttachmentGetName(FpdfAttachmentT attachment, ref byte buffer, ulong buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFAttachment_HasKey", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFAttachmentHasKey(FpdfAttachmentT attachment, [MarshalAs(UnmanagedType.LPStr)] string key);
@@ -363,14 +363,13 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern uint FPDFAttachmentGetStringValue(FpdfAttachmentT attachment, [MarshalAs(UnmanagedType.LPStr)] string key, ref byte buffer, uint buflen);
 
             /// <summary>
-            /// The engine copies len bytes from contents during the call. The caller may free the
-            /// unmanaged memory once the call returns.
+            /// The engine copies len bytes from contents during the call.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFAttachment_SetFile", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFAttachmentSetFile(FpdfAttachmentT attachment, FpdfDocumentT document, IntPtr contents, uint len);
+            internal static extern bool FPDFAttachmentSetFile(FpdfAttachmentT attachment, FpdfDocumentT document, byte[] contents, ulong len);
 
             [DllImport("pdfium", EntryPoint = "FPDFAttachment_GetFile", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFAttachmentGetFile(FpdfAttachmentT attachment, StringBuilder buffer, ulong buflen, out ulong out_buflen);
+            internal static extern bool FPDFAttachmentGetFile(FpdfAttachmentT attachment, byte[] buffer, ulong buflen, out ulong out_buflen);
 
             [DllImport("pdfium", EntryPoint = "FPDFCatalog_IsTagged", CallingConvention = CallingConvention.Cdecl)]
             internal static extern int FPDFCatalogIsTagged(FpdfDocumentT document);

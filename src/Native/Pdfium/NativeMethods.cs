@@ -558,7 +558,7 @@ namespace Pdfium.Net.Native.Pdfium
             lock (LockString)
             {
                 return
-                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAttachmentGetName(attachment, ref buffer, (uint)size), 1, true);
+                    GetUtf16String((ref byte buffer, int size) => (int)Internal.FPDFAttachmentGetName(attachment, ref buffer, (ulong)size), 1, true);
             }
         }
 
@@ -628,13 +628,11 @@ namespace Pdfium.Net.Native.Pdfium
         /// set to the current time from the document user settings.
         /// </summary>
         /// <returns>TRUE on success.</returns>
-        internal static bool FPDFAttachmentSetFile(FpdfAttachmentT attachment, FpdfDocumentT document, IntPtr contents, uint len)
+        internal static bool FPDFAttachmentSetFile(FpdfAttachmentT attachment, FpdfDocumentT document, byte[] contents)
         {
             lock (LockString)
             {
-                // len is the byte count at contents. The caller keeps that memory valid for the
-                // length of the call.
-                return Internal.FPDFAttachmentSetFile(attachment, document, contents, len);
+                return Internal.FPDFAttachmentSetFile(attachment, document, contents, (ulong)contents.Length);
             }
         }
 
@@ -643,7 +641,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// </summary>
         /// <param name="attachment">Handle to the embedded file attachment</param>
         /// <returns>The contents that were stored</returns>
-        internal static string FPDFAttachmentGetFile(FpdfAttachmentT attachment)
+        internal static byte[] FPDFAttachmentGetFile(FpdfAttachmentT attachment)
         {
             lock (LockString)
             {
@@ -651,27 +649,23 @@ namespace Pdfium.Net.Native.Pdfium
                 // for the size, then a buffer of that size receives the data.
                 ulong resultLen;
                 // Get value size
-                if (Internal.FPDFAttachmentGetFile(attachment, null, 0, out resultLen) && resultLen > 1)
+                if (Internal.FPDFAttachmentGetFile(attachment, null, 0, out resultLen) && resultLen > 0)
                 {
-                    // The builder's capacity is set to the reported size. For example, a size of 6
-                    // gives a builder with room for 6 characters.
-                    var buffer = new StringBuilder((int) resultLen);
-                    // resultLen is overwritten by the second call, and the substring below uses
-                    // that second value.
+                    var buffer = new byte[resultLen];
                     if (Internal.FPDFAttachmentGetFile(attachment, buffer, resultLen, out resultLen))
                     {
-                        return buffer.ToString(0, (int)resultLen);
+                        return buffer;
                     }
                     else
                     {
-                        // If the fill call fails after a successful size query, the result is an
-                        // empty string, the same as when nothing is stored.
-                        return "";
+                        // If the fill call fails after a successful size query, the result is
+                        // empty, the same as when nothing is stored.
+                        return new byte[0];
                     }
                 }
                 else
                 {
-                    return "";
+                    return new byte[0];
                 }
             }
 
