@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using Pdfium.Net.Extension;
 using Pdfium.Net.Native;
 using Pdfium.Net.Native.Enums;
@@ -235,6 +236,20 @@ namespace Pdfium.Net.Wrapper
                                       double f)
         {
             return NativeMethods.FPDFImageObjSetMatrix(Handle, a, b, c, d, e, f);
+        }
+
+        /// <summary> Loads the JPEG in input into this image object; the data is copied during the call. </summary>
+        public bool ImageObjLoadJpegFileInline(Stream input)
+        {
+            var id = StreamManager.Register(input);
+            try
+            {
+                return NativeMethods.FPDFImageObjLoadJpegFileInline(null, 0, Handle, input, id);
+            }
+            finally
+            {
+                StreamManager.Unregister(id);
+            }
         }
 
         public int ImageObjGetImageFilterCount()

@@ -17,6 +17,15 @@ namespace Pdfium.Net.Wrapper
         /// </summary>
         public bool IsNull { get { return (this == null) ? true : this.Handle.IsNull; } }
 
+        /// <summary>
+        /// A new form object showing the page, owned by the caller until inserted into a page. It
+        /// stays valid after this XObject is disposed.
+        /// </summary>
+        public PdfPageobject NewFormObjectFromXObject()
+        {
+            return PdfPageobject.Load(NativeMethods.FPDFNewFormObjectFromXObject(Handle));
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

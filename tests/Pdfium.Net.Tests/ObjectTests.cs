@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -188,6 +189,81 @@ namespace Pdfium.Net.Tests
                     Assert.Equal(Color.FromArgb(255, 0, 128, 0), kept.PageObjGetStrokeColor());
                     var bounds = loaded.GetObject(2).PageObjGetBounds();
                     Assert.Equal(new[] { 20f, 80, 60, 30 }, new[] { bounds.Left, bounds.Top, bounds.Right, bounds.Bottom });
+                }
+            }
+        }
+
+        [Fact]
+        public void PagePlacedOnAnotherPageAsXObject()
+        {
+            using (var source = PdfDocument.CreateNew())
+            using (var target = PdfDocument.CreateNew())
+            {
+                var from = source.Pages.Add(100, 50);
+                var rect = PdfPageobject.CreateNewRect(0, 30, 100, 20);
+                rect.PageObjSetFillColor(255, 0, 0, 255);
+                rect.PathSetDrawMode(PdfFillMode.Alternate, 0);
+                from.InsertObject(rect);
+                AddText(source, source.TextLoadStandardFont("Helvetica"), "Imported");
+                Assert.True(from.GenerateContent());
+
+                var page = target.Pages.Add(300, 300);
+                using (var xobject = target.NewXObjectFromPage(source, 0))
+                {
+                    var form = xobject.NewFormObjectFromXObject();
+                    form.PageObjTransform(1, 0, 0, 1, 150, 200);
+                    page.InsertObject(form);
+                }
+                Assert.True(page.GenerateContent());
+
+                using (var again = Reload(target))
+                {
+                    Assert.Equal(PdfPageObjType.Form, again.Pages[0].GetObject(0).PageObjGetObjType());
+                    Assert.Single(again.Search("Imported", true, true, 0).Items);
+                    using (var image = (Bitmap)again.Render(0, 300, 300, 72, 72, PdfRenderFlags.NONE))
+                    {
+                        Assert.Equal(Color.Red.ToArgb(), image.GetPixel(200, 60).ToArgb());
+                        Assert.Equal(Color.White.ToArgb(), image.GetPixel(100, 60).ToArgb());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void JpegLoadedIntoNewImageObject()
+        {
+            var jpeg = new MemoryStream();
+            using (var bitmap = new Bitmap(8, 4))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.Red);
+                    graphics.FillRectangle(Brushes.Blue, 4, 0, 4, 4);
+                }
+                bitmap.Save(jpeg, ImageFormat.Jpeg);
+            }
+            using (var document = PdfDocument.CreateNew())
+            {
+                var page = document.Pages.Add(100, 100);
+                var image = document.PageObjNewImageObj();
+                Assert.True(image.ImageObjLoadJpegFileInline(jpeg));
+                image.ImageObjSetMatrix(80, 0, 0, 40, 10, 20);
+                page.InsertObject(image);
+                Assert.True(page.GenerateContent());
+
+                using (var again = Reload(document))
+                {
+                    var loaded = again.Pages[0].GetObject(0);
+                    Assert.Equal("DCTDecode", loaded.ImageObjGetImageFilter(0));
+                    var size = loaded.ImageObjGetImagePixelSize();
+                    Assert.Equal(new[] { 8f, 4 }, new[] { size.Width, size.Height });
+                    using (var render = (Bitmap)again.Render(0, 100, 100, 72, 72, PdfRenderFlags.NONE))
+                    {
+                        var left = render.GetPixel(25, 60);
+                        var right = render.GetPixel(75, 60);
+                        Assert.True(left.R > 200 && left.B < 80 && right.B > 200 && right.R < 80);
+                        Assert.Equal(Color.White.ToArgb(), render.GetPixel(50, 30).ToArgb());
+                    }
                 }
             }
         }

@@ -152,7 +152,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// pages and count describe the pages whose copies of this image object are updated. count
         /// should match the number of pages referenced.
         /// </summary>
-        internal static bool FPDFImageObjLoadJpegFile(FpdfPageT pages, int count, FpdfPageobjectT image_object, Stream input, int id)
+        internal static bool FPDFImageObjLoadJpegFile(FpdfPageT[] pages, int count, FpdfPageobjectT image_object, Stream input, int id)
 		{
 		    // The lock covers the whole load, including every callback read that the native side
 		    // makes while this call is running.
@@ -172,7 +172,7 @@ namespace Pdfium.Net.Native.Pdfium
 		    }
 		}
 
-		internal static bool FPDFImageObjLoadJpegFileInline(FpdfPageT pages, int count, FpdfPageobjectT image_object, Stream input, int id)
+		internal static bool FPDFImageObjLoadJpegFileInline(FpdfPageT[] pages, int count, FpdfPageobjectT image_object, Stream input, int id)
 		{
 		    lock (NativeMethods.LockString)
 		    {

@@ -713,10 +713,10 @@ namespace Pdfium.Net.Native.Pdfium
             /// match the number of pages passed.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_LoadJpegFile", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFImageObjLoadJpegFile(FpdfPageT pages, int count, FpdfPageobjectT image_object, FPDF_FILEACCESS file_access);
+            internal static extern bool FPDFImageObjLoadJpegFile(FpdfPageT[] pages, int count, FpdfPageobjectT image_object, FPDF_FILEACCESS file_access);
 
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_LoadJpegFileInline", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern bool FPDFImageObjLoadJpegFileInline(FpdfPageT pages, int count, FpdfPageobjectT image_object, FPDF_FILEACCESS file_access);
+            internal static extern bool FPDFImageObjLoadJpegFileInline(FpdfPageT[] pages, int count, FpdfPageobjectT image_object, FPDF_FILEACCESS file_access);
 
             [DllImport("pdfium", EntryPoint = "FPDFImageObj_SetMatrix", CallingConvention = CallingConvention.Cdecl)]
             internal static extern bool FPDFImageObjSetMatrix(FpdfPageobjectT image_object, double a, double b, double c, double d, double e, double f);
