@@ -166,44 +166,60 @@ namespace Pdfium.Net.Tests
         {
             // The printer is the CUPS PDF queue; the job lands as a new PDF in ~/PDF. Mono does not
             // hand DocumentName to CUPS (every job is "Untitled"), so the new file is the job.
+            // AllPages prints the 3 pages, SomePages 2 to 2 only the second, known by a black box
+            // on its right fifth.
             var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-            var before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
             using (var document = MakeDocument(3))
-            using (var print = document.CreatePrintDocument())
             {
-                print.DocumentName = "render-test-" + Guid.NewGuid().ToString("N");
-                print.Print();
-            }
-            PdfDocument result = null;
-            string printed = null;
-            long length = -1;
-            var clock = Stopwatch.StartNew();
-            while (result == null && clock.Elapsed < TimeSpan.FromSeconds(30))
-            {
-                // The file is read once its length has stayed the same for half a second.
-                Thread.Sleep(500);
-                printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
-                var now = printed == null ? -1 : new FileInfo(printed).Length;
-                if (now > 0 && now == length) result = PdfDocument.Load(File.ReadAllBytes(printed));
-                length = now;
-            }
-            Assert.NotNull(result);
-            using (result)
-            {
-                Assert.Equal(3, result.PageCount);
-                for (var i = 0; i < 3; i++)
+                var box = PdfPageobject.CreateNewRect(160, 0, 40, 100);
+                box.PathSetDrawMode(PdfFillMode.Alternate, 0);
+                document.Pages[1].InsertObject(box);
+                foreach (var some in new[] { false, true })
                 {
-                    var size = result.Pages[i].PageSize;
-                    using (var image = result.Render(i, (int)size.Width, (int)size.Height, 72, 72, false))
+                    var before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+                    using (var print = document.CreatePrintDocument())
                     {
-                        // The page fills the sheet's width: "Hello" on its left half, nothing on the right.
-                        var w = image.Width;
-                        Assert.True(Dark(image, new Rectangle(0, 0, w / 2, image.Height)) > 1000);
-                        Assert.Equal(0, Dark(image, new Rectangle(w * 3 / 4, 0, w / 4, image.Height)));
+                        print.DocumentName = "render-test-" + Guid.NewGuid().ToString("N");
+                        if (some)
+                        {
+                            print.PrinterSettings.PrintRange = PrintRange.SomePages;
+                            print.PrinterSettings.FromPage = print.PrinterSettings.ToPage = 2;
+                        }
+                        print.Print();
                     }
+                    PdfDocument result = null;
+                    string printed = null;
+                    long length = -1;
+                    var clock = Stopwatch.StartNew();
+                    while (result == null && clock.Elapsed < TimeSpan.FromSeconds(30))
+                    {
+                        // The file is read once its length has stayed the same for half a second.
+                        Thread.Sleep(500);
+                        printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
+                        var now = printed == null ? -1 : new FileInfo(printed).Length;
+                        if (now > 0 && now == length) result = PdfDocument.Load(File.ReadAllBytes(printed));
+                        length = now;
+                    }
+                    Assert.NotNull(result);
+                    using (result)
+                    {
+                        Assert.Equal(some ? 1 : 3, result.PageCount);
+                        for (var i = 0; i < result.PageCount; i++)
+                        {
+                            var size = result.Pages[i].PageSize;
+                            using (var image = result.Render(i, (int)size.Width, (int)size.Height, 72, 72, false))
+                            {
+                                // The page fills the sheet's width: "Hello" on its left half, on the
+                                // right only page 2's box.
+                                var w = image.Width;
+                                Assert.True(Dark(image, new Rectangle(0, 0, w / 2, image.Height)) > 1000);
+                                Assert.Equal(some || i == 1, Dark(image, new Rectangle(w * 3 / 4, 0, w / 4, image.Height)) > 0);
+                            }
+                        }
+                    }
+                    File.Delete(printed);
                 }
             }
-            File.Delete(printed);
         }
 
         [Fact]
@@ -221,6 +237,19 @@ namespace Pdfium.Net.Tests
                 Assert.True(Dark(shrunk, new Rectangle(250, 740, 350, 115)) > 5000);
                 Assert.Equal(0, Dark(shrunk, new Rectangle(0, 870, 827, 299)));
                 Assert.Equal(0, Dark(shrunk, new Rectangle(0, 0, 250, 1169)));
+            }
+            // A 300 by 200 page, black all over: for it Mono keeps the sheet portrait but turns
+            // MarginBounds, yet ShrinkToMargin fits it whole in the 627 wide margin area, y 376..793.
+            using (var document = MakeDocument(1, 300, 200))
+            {
+                var black = PdfPageobject.CreateNewRect(0, 0, 300, 200);
+                black.PathSetDrawMode(PdfFillMode.Alternate, 0);
+                document.Pages[0].InsertObject(black);
+                using (var wide = Preview(document.CreatePrintDocument(PdfPrintMode.ShrinkToMargin)))
+                {
+                    Assert.Equal(623 * 414, Dark(wide, new Rectangle(102, 378, 623, 414)));
+                    Assert.Equal(0, Dark(wide, new Rectangle(0, 0, 100, 1169)) + Dark(wide, new Rectangle(727, 0, 100, 1169)));
+                }
             }
         }
 
