@@ -70,9 +70,9 @@ namespace Pdfium.Net.Wrapper
         {
             var settings = e.PageSettings;
             var sheet = e.PageBounds;
-            var m = settings.Margins;
+            var margins = settings.Margins;
             RectangleF area = _settings.Mode == PdfPrintMode.ShrinkToMargin
-                ? new Rectangle(sheet.X + m.Left, sheet.Y + m.Top, sheet.Width - m.Left - m.Right, sheet.Height - m.Top - m.Bottom)
+                ? new Rectangle(sheet.X + margins.Left, sheet.Y + margins.Top, sheet.Width - margins.Left - margins.Right, sheet.Height - margins.Top - margins.Bottom)
                 : sheet;
             area.Offset(-settings.HardMarginX, -settings.HardMarginY);
             var scale = Math.Min(area.Width / pageSize.Width, area.Height / pageSize.Height);
