@@ -215,7 +215,6 @@ namespace Pdfium.Net.Wrapper
         public void Clear()
         {
             Dispose();
-            _pages?.Clear();
         }
 
         /// <summary>
@@ -224,11 +223,12 @@ namespace Pdfium.Net.Wrapper
         public void Dispose()
         {
             // Only loaded pages are disposed and null slots are skipped; the document itself is
-            // not disposed.
-            foreach (var p in _pages)
-                p?.Dispose();
-
-            _pages?.Clear();
+            // not disposed, so every slot stays, unloaded, and loads again on its next access.
+            for (int i = 0; i < _pages.Count; i++)
+            {
+                _pages[i]?.Dispose();
+                _pages[i] = null;
+            }
         }
     }
 }

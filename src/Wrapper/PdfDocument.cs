@@ -1102,12 +1102,18 @@ namespace Pdfium.Net.Wrapper
         {
             var result = NativeMethods.FPDFImportNPagesToOne(Handle, output_width, output_height, (uint)num_pages_on_x_axis, (uint)num_pages_on_y_axis);
             // This instance takes over the handle of the newly built document, so from here on it
-            // represents that result. The old page list is cleared, the stream registration is
-            // removed and a new page collection is built for the new handle. With the defaults of
-            // 2 by 1, two source pages sit side by side on each output page.
-            SetHandle(result);
+            // represents that result. The old pages, bookmarks, form environment and document are
+            // closed, the stream registration is removed, and a new form environment and page
+            // collection are built for the new handle. With the defaults of 2 by 1, two source
+            // pages sit side by side on each output page.
             Pages.Clear();
+            ClearBookMark(_bookmarks);
+            _bookmarks = null;
+            _form?.Close();
+            NativeMethods.FPDFCloseDocument(Handle);
+            SetHandle(result);
             StreamManager.Unregister(_id);
+            _form = DOCInitFormFillEnvironment(_formCallbacks);
             Pages = new FpdfPageCollection(this);
             return this;
         }

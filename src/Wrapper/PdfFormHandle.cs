@@ -678,17 +678,16 @@ namespace Pdfium.Net.Wrapper
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && !Handle.IsNull)
+            if (!Handle.IsNull)
             {
                 // The WC document action is raised while the form-fill environment still exists;
-                // exiting first would leave no environment to run it in.
+                // exiting first would leave no environment to run it in. A finalizer pass exits
+                // the environment too, so it is never left unreleased.
                 NativeMethods.FORMDoDocumentAAction(Handle, PdfDocAction.WC.ToUint());
                 NativeMethods.FPDFDOCExitFormFillEnvironment(Handle);
             }
 
-            // Base disposal always runs. When disposing is false, neither native call above is
-            // made.
-            base.Dispose(true);
+            base.Dispose(disposing);
         }
     }
 }

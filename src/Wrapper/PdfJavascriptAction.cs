@@ -66,7 +66,7 @@ namespace Pdfium.Net.Wrapper
                 NativeMethods.FPDFDocCloseJavaScriptAction(Handle);
             }
 
-            base.Dispose(true);
+            base.Dispose(disposing);
         }
     }
 }

@@ -122,14 +122,10 @@ namespace Pdfium.Net.Wrapper
         /// </param>
         protected override void Dispose(bool disposing)
         {
-            // The native web link list is closed only on an explicit Dispose. A finalizer pass
-            // with disposing false skips FPDFLinkCloseWebLinks.
-            if (disposing)
-            {
-                NativeMethods.FPDFLinkCloseWebLinks(Handle);
-            }
-            // The base class is always given true here, whichever path reached this method.
-            base.Dispose(true);
+            // The native web link list is closed on an explicit Dispose and by a finalizer pass
+            // alike, so it is never left unreleased.
+            NativeMethods.FPDFLinkCloseWebLinks(Handle);
+            base.Dispose(disposing);
         }
 
 

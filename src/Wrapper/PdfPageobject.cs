@@ -31,6 +31,11 @@ namespace Pdfium.Net.Wrapper
         /// Instance that represents a null object.
         /// </summary>
         public static PdfPageobject Null = new PdfPageobject(FpdfPageobjectT.Null);
+
+        /// <summary>
+        /// False for a child of a form object: the form owns it, so Dispose leaves it alone.
+        /// </summary>
+        private bool _owned = true;
         #endregion
 
         /// <summary>
@@ -491,9 +496,9 @@ namespace Pdfium.Net.Wrapper
 
         public PdfPageobject FormObjGetObject(int index)
         {
-            // A negative index wraps to a large unsigned value. The returned wrapper destroys its
-            // object when disposed, like any other PdfPageobject.
-            return Load(NativeMethods.FPDFFormObjGetObject(Handle, (uint)index));
+            // A negative index wraps to a large unsigned value. The form object owns the child, so
+            // the returned wrapper does not destroy it when disposed.
+            return new PdfPageobject(NativeMethods.FPDFFormObjGetObject(Handle, (uint)index)) { _owned = false };
         }
 
         public void PageObjTransformClipPath(double a,
@@ -525,8 +530,8 @@ namespace Pdfium.Net.Wrapper
         protected override void Dispose(bool disposing)
         {
             // The native object is destroyed only on an explicit Dispose, never from a finalizer
-            // pass.
-            if (disposing)
+            // pass, and never when a form object owns it.
+            if (disposing && _owned)
             {
                 NativeMethods.FPDFPageObjDestroy(Handle);
             }

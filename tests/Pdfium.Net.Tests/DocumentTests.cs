@@ -169,6 +169,12 @@ namespace Pdfium.Net.Tests
                 middle.Dispose();
                 Assert.Equal(300, doc.Pages[1].Width);
                 Assert.NotSame(middle, doc.Pages[1]);
+
+                // Clear closes the loaded pages but keeps the document's pages reachable.
+                doc.Pages.Clear();
+                Assert.True(last.IsDisposed);
+                Assert.Equal(100, doc.Pages[2].Width);
+                Assert.Equal(3, doc.Pages.Add(40, 40).Index);
             }
         }
 
@@ -253,8 +259,11 @@ namespace Pdfium.Net.Tests
                     source.Save(stream);
                 var doc = PdfDocument.Load(stream);
                 var old = doc.Pages[0];
+                var oldForm = doc.PdfForm;
                 Assert.Same(doc, doc.ImportNPagesToOne(400, 200, 2, 1));
                 Assert.True(old.IsDisposed);
+                Assert.True(oldForm.IsDisposed);
+                Assert.False(doc.PdfForm.IsNull);
                 Assert.Equal(2, doc.PageCount);
                 Assert.Equal(new[] { 400, 400 }, doc.Pages.Select(p => (int)p.Width).ToArray());
                 Assert.Equal(200, doc.Pages[1].Height);

@@ -304,6 +304,9 @@ namespace Pdfium.Net.Tests
                 var form = page.GetObject(1);
                 Assert.Equal(PdfPageObjType.Form, form.PageObjGetObjType());
                 Assert.Equal(1, form.FormObjCountObjects());
+                // The form owns its child: disposing the wrapper leaves the child in place.
+                form.FormObjGetObject(0).Dispose();
+                Assert.Equal(1, form.FormObjCountObjects());
                 var child = form.FormObjGetObject(0);
                 Assert.Equal(PdfPageObjType.Path, child.PageObjGetObjType());
                 Assert.Equal(Color.Blue.ToArgb(), child.PageObjGetFillColor().ToArgb());

@@ -487,11 +487,10 @@ namespace Pdfium.Net.Native.Pdfium
             internal static extern int FPDFDest_GetPageIndex(FpdfDocumentT document, FpdfDestT dest);
 
             /// <summary>
-            /// The engine writes up to four floats into the params array. The single out float
-            /// parameter receives only the first of them.
+            /// The engine writes up to four floats into the params array, which must hold four.
             /// </summary>
             [DllImport("pdfium", EntryPoint = "FPDFDest_GetView", CallingConvention = CallingConvention.Cdecl)]
-            internal static extern uint FPDFDestGetView(FpdfDestT dest, out uint pNumParams, out float pParams);
+            internal static extern ulong FPDFDestGetView(FpdfDestT dest, out ulong pNumParams, [Out] float[] pParams);
 
             /// <summary>
             /// Each hasXVal, hasYVal and hasZoomVal flag reports whether the matching out value is

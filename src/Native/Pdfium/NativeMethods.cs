@@ -1054,15 +1054,14 @@ namespace Pdfium.Net.Native.Pdfium
         /// </summary>
         /// <param name="dest">Handle to the destination</param>
         /// <param name="pNumParams">Buffer to hold receipt of the number of used parameters</param>
-        /// <param name="pParams">The optimization for the view, per the PDF Reference</param>
-        internal static uint FPDFDestGetView(FpdfDestT dest, out int pNumParams, out float pParams)
+        /// <param name="pParams">The optimization for the view, per the PDF Reference: four floats</param>
+        internal static uint FPDFDestGetView(FpdfDestT dest, out int pNumParams, float[] pParams)
         {
             lock (LockString)
             {
-                // The native call reports the count as uint, and it is cast to int here. A value
-                // above int.MaxValue would become negative.
-                uint outNumParams = 0;
-                uint result = Internal.FPDFDestGetView(dest, out outNumParams, out pParams);
+                // The native call reports the count, at most 4, as unsigned long; it is cast to int here.
+                ulong outNumParams = 0;
+                uint result = (uint)Internal.FPDFDestGetView(dest, out outNumParams, pParams);
                 pNumParams = (int)outNumParams;
                 return result;
             }
