@@ -489,7 +489,7 @@ namespace Pdfium.Net.Wrapper
                 // A forward search starts at character index 0, a backward one at -1 (the end of
                 // the page). The text of each match is read back from the page using its index and
                 // count.
-                var searchHandle = page.PageText.FindStart(text, (PdfSearchFlags) flags, isNext ? 0 : -1);
+                var searchHandle = page.PageText.FindStart(text, flags, isNext ? 0 : -1);
                 try
                 {
                     // get our search results
@@ -1321,7 +1321,7 @@ namespace Pdfium.Net.Wrapper
         // set for the user password are also not set in the return value.
         public int GetDocUserPermissions()
         {
-            return (int)NativeMethods.FPDFGetDocUserPermissions(Handle);
+            return NativeMethods.FPDFGetDocUserPermissions(Handle);
         }
 
         // Get the revision for the security handler.

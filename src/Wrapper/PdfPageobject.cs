@@ -277,7 +277,7 @@ namespace Pdfium.Net.Wrapper
         {
             if ( NativeMethods.FPDFImageObjGetImagePixelSize(Handle, out var width, out var height) )
             {
-                return new FSSizeF((float)width, (float)height);
+                return new FSSizeF(width, height);
             }
             else
             {

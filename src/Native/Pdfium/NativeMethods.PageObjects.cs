@@ -559,16 +559,16 @@ namespace Pdfium.Net.Native.Pdfium
             ulong out_buflen;
             // Font data is fetched with the same size-query-then-fill pattern into a byte array.
             // Unlike the string getters, failure and an empty result both return null here.
-            if (NativeMethods.Internal.FPDFFontGetFontData(font, (byte[]) null, 0UL, out out_buflen) && out_buflen > 1U)
+            if (NativeMethods.Internal.FPDFFontGetFontData(font, null, 0, out out_buflen) && out_buflen > 1)
             {
               // The array is exactly the size reported by the first call. It is returned whole,
               // without trimming to the length reported by the second call.
               byte[] out_buffer = new byte[(int) out_buflen];
               if (NativeMethods.Internal.FPDFFontGetFontData(font, out_buffer, out_buflen, out out_buflen))
                 return out_buffer;
-              return (byte[]) null;
+              return null;
             }
-            return (byte[]) null;
+            return null;
           }
         }
 
