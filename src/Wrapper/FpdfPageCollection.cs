@@ -151,7 +151,7 @@ namespace Pdfium.Net.Wrapper
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         public PdfPage Insert(int index, double width, double height)
         {
-            PdfPage newPage = null;
+            PdfPage newPage;
             if (index <= _pages.Count)
             {
                 // Unlike imported pages, a new page is cached at once.

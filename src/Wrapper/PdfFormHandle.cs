@@ -397,9 +397,8 @@ namespace Pdfium.Net.Wrapper
         /// <returns> the focused annotation(s) page index. If no focused annotation, -1 will be returned.</returns>
         public int GetFocusedAnnot(out PdfAnnotation annot)
         {
-            // The -1 initializer is always overwritten by the out argument. A false native result
-            // throws PdfException instead of returning a page index.
-            int pageIndex = -1;
+            // A false native result throws PdfException instead of returning a page index.
+            int pageIndex;
             FpdfAnnotationT focused;
             if (NativeMethods.FORMGetFocusedAnnot(Handle, out pageIndex, out focused))
             {

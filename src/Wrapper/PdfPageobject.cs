@@ -395,17 +395,13 @@ namespace Pdfium.Net.Wrapper
 
         public float[] PageObjGetDashArray()
         {
-            try
+            var count = PageObjGetDashCount();
+            var array = new float[Math.Max(count, 0)];
+            if (count > 0 && NativeMethods.FPDFPageObjGetDashArray(Handle, array, count))
             {
-                var count = PageObjGetDashCount();
-                var array = new float[Math.Max(count, 0)];
-                if (count > 0 && NativeMethods.FPDFPageObjGetDashArray(Handle, array, count))
-                {
-                    return array;
-                }
-                else return null;
+                return array;
             }
-            catch { throw; }
+            else return null;
         }
 
         public bool PageObjSetDashArray(float[] dash_array,
@@ -460,7 +456,7 @@ namespace Pdfium.Net.Wrapper
         public bool PathGetDrawMode(out PdfFillMode fillmode,
                                     out int stroke)
         {
-            var fillmode_int = 0u;
+            uint fillmode_int;
             // The native value arrives as a raw unsigned code and is mapped to PdfFillMode only on
             // success.
             var result = NativeMethods.FPDFPathGetDrawMode(Handle, out fillmode_int, out stroke);

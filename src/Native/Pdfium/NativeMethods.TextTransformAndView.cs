@@ -276,9 +276,7 @@ namespace Pdfium.Net.Native.Pdfium
         /// </summary>
         internal static string FPDFTextGetFontInfo(FpdfTextpageT text_page, int index, out PdfFxfontFlags flags)
         {
-            // flag starts at -1 only to give the out variable a value; every path assigns flags
-            // before it returns.
-            var flag = -1;
+            int flag;
             lock (LockString)
             {
                 var len = Internal.FPDFTextGetFontInfo(text_page, index, null, 0, out flag);
@@ -286,7 +284,7 @@ namespace Pdfium.Net.Native.Pdfium
                 {
                     var buf = new byte[len];
                     Internal.FPDFTextGetFontInfo(text_page, index, buf, len, out flag);
-                    flags = (flag).ToEnum<PdfFxfontFlags>();
+                    flags = flag.ToEnum<PdfFxfontFlags>();
                     // The font name bytes are decoded as GB2312 rather than UTF-8, so names in
                     // other code pages may not decode as written.
                     return AnsiToString(buf, Encoding.GetEncoding("GB2312"));
@@ -931,11 +929,10 @@ namespace Pdfium.Net.Native.Pdfium
         /// </summary>
         internal static FpdfDocumentT FPDFLoadCustomDocument(Stream input, string password, int id)
         {
-            var pCustomDelegate = Marshal.GetFunctionPointerForDelegate(_getBlockDelegate);
             var pFileAccess = new FPDF_FILEACCESS
             {
                 m_FileLen = (ulong)input.Length,
-                m_GetBlock = pCustomDelegate,
+                m_GetBlock = Marshal.GetFunctionPointerForDelegate(_getBlockDelegate),
                 m_Param = (IntPtr)id
             };
 
