@@ -666,9 +666,9 @@ namespace Pdfium.Net.Wrapper
             // works on the translated values.
             FpdfRenderFlags renderFlags = flags.ToFpdfRenderFlags();
 
-            // Bit 0 of the translated flags is always cleared, whatever the caller asked for.
-            // Translated flags of 0x03 reach the native call as 0x02.
-            renderFlags &= (FpdfRenderFlags)~1;
+            // FPDF_ANNOT is always cleared from the translated flags, whatever the caller asked
+            // for. Translated flags of 0x03 reach the native call as 0x02.
+            renderFlags &= ~FpdfRenderFlags.FPDF_ANNOT;
 
             // rotate is converted with ToUint and is expected as a quarter-turn count from 0 to 3,
             // per the parameter docs.
