@@ -664,7 +664,7 @@ namespace Pdfium.Net.Wrapper
             bool result = false;
             float scaleX = 1, skew = 0, scaleY = 1, offsetX = 0, offsetY = 0;
             float textWidth = 0;
-            var waterMarkerStr = "Darken";
+            var blendMode = "Darken";
             // textWidth is the plain sum of the glyph widths at font_size, with no spacing between
             // characters. It serves both as the column step and as the edge margin below.
             foreach (var i in text.ToCharArray())
@@ -740,7 +740,7 @@ namespace Pdfium.Net.Wrapper
                         // A new text object is created for every grid cell. Each one gets the same
                         // blend mode, render mode, colors, stroke width and text.
                         var obj = PageObjCreateTextObj(FontT, font_size);
-                        obj.PageObjSetBlendMode(waterMarkerStr);
+                        obj.PageObjSetBlendMode(blendMode);
                         obj.TextObjSetTextRenderMode(render_mode);
                         result = obj.PageObjSetFillColor(fillColor.R, fillColor.G, fillColor.B,fillColor.A);
 
@@ -780,7 +780,7 @@ namespace Pdfium.Net.Wrapper
                 Producer = GetMetaText("Producer"),
                 CreationDate = GetMetaTextAsDate("CreationDate"),
                 ModificationDate = GetMetaTextAsDate("ModDate"),
-                FileVersion = GetGetFileVersion()
+                FileVersion = GetFileVersionString()
             };
             return info;
         }
@@ -852,7 +852,7 @@ namespace Pdfium.Net.Wrapper
             return null;
         }
 
-        private string GetGetFileVersion()
+        private string GetFileVersionString()
         {
             // A version of 14 becomes "V1.4" and 20 "V2.0", in any culture. A failing
             // GetFileVersion throws PdfException, and that exception passes out of GetInformation.

@@ -161,14 +161,14 @@ namespace Pdfium.Net.Native.Pdfium
                 // This file-access block is rebuilt on every call and lives only for the duration
                 // of the native load. The native side reads the JPEG through m_GetBlock during
                 // that call, handing m_Param back to it each time.
-                var file_abstract = new FPDF_FILEACCESS
+                var file_access = new FPDF_FILEACCESS
                 {
                     m_FileLen = (uint)input.Length,
                     m_GetBlock = Marshal.GetFunctionPointerForDelegate(_getBlockDelegate),
                     m_Param = (IntPtr)id
                 };
 
-                return NativeMethods.Internal.FPDFImageObjLoadJpegFile(pages, count, image_object, file_abstract);
+                return NativeMethods.Internal.FPDFImageObjLoadJpegFile(pages, count, image_object, file_access);
 		    }
 		}
 
@@ -178,14 +178,14 @@ namespace Pdfium.Net.Native.Pdfium
 		    {
                 // This is built the same way as the non-inline load. Only the native entry point
                 // differs.
-                var file_abstract = new FPDF_FILEACCESS
+                var file_access = new FPDF_FILEACCESS
                 {
                     m_FileLen = (uint)input.Length,
                     m_GetBlock = Marshal.GetFunctionPointerForDelegate(_getBlockDelegate),
                     m_Param = (IntPtr)id
                 };
 
-                return NativeMethods.Internal.FPDFImageObjLoadJpegFileInline(pages, count, image_object, file_abstract);
+                return NativeMethods.Internal.FPDFImageObjLoadJpegFileInline(pages, count, image_object, file_access);
 		    }
 		}
 
