@@ -650,7 +650,7 @@ namespace Pdfium.Net.Wrapper
         }
 
         /// <summary>
-        /// This method is quite like FPDF_RenderPageBitmap QWinly, and add support of rendering form fields.
+        /// This method is quite like FPDF_RenderPageBitmap, and add support of rendering form fields.
         /// </summary>
         /// <param name="bitmap">Handle to the device independent bitmap (as the output buffer). Bitmap handle can be created by FPDFBitmap_Create function.</param>
         /// <param name="page">Handle to the page. Returned by FPDF_LoadPage function.</param>

@@ -16,8 +16,7 @@ namespace Pdfium.Net.Wrapper
         internal static PdfPagelink Load(FpdfPagelinkT handle) { return new PdfPagelink(handle);}
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         private PdfPagelink(FpdfPagelinkT handle)
             : base(handle) { }

@@ -21,8 +21,7 @@ namespace Pdfium.Net.Wrapper
         internal static PdfPageobject Load(FpdfPageobjectT handle) { return new PdfPageobject(handle); }
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         private PdfPageobject(FpdfPageobjectT handle)
             : base(handle) { }

@@ -16,8 +16,7 @@ namespace Pdfium.Net.Wrapper
         internal static PdfPagerange Load(FpdfPagerangeT handle) { return new PdfPagerange(handle); }
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         private PdfPagerange(FpdfPagerangeT handle)
             : base(handle) { }
@@ -46,7 +45,7 @@ namespace Pdfium.Net.Wrapper
         }
 
         /// <summary>
-        /// Gets the page index at the provided position of the STDMER array.
+        /// Gets the page index at the provided position of the page range array.
         /// </summary>
         /// <param name="index">The zero-based index in the array.</param>
         /// <returns>The page index at this position.</returns>

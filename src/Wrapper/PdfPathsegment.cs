@@ -18,8 +18,7 @@ namespace Pdfium.Net.Wrapper
         { return new PdfPathsegment(handle); }
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         private PdfPathsegment(FpdfPathsegmentT handle)
             : base(handle) { }

@@ -10,8 +10,7 @@ namespace Pdfium.Net.Wrapper
         #region " Construction "
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         internal PdfSignature(FpdfSignatureT handle)
             : base(handle) { }

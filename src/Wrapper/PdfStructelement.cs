@@ -17,8 +17,7 @@ namespace Pdfium.Net.Wrapper
         { return new PdfStructelement(handle); }
 
         /// <summary>
-        /// Constructs a container aroudn an unmanaged object or memory. The memory must be specifically
-        ///  allocated for this type using <see cref="NativeWrapper.Malloc">Malloc</see>.
+        /// Wraps the given native handle.
         /// </summary>
         private PdfStructelement(FpdfStructelementT handle)
             : base(handle) { }
